@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
 using System.Windows.Forms;
-using Drawing_Pub;
-using VELLAVO.Dataset;
 
 namespace VELLAVO.Class
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Data;
-using ThoughtWorks.QRCode.Codec;
 
 using Wisdor.DataAccessLayer;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Globalization;
-using QuanotraLs2Dll;
+using tcmdname = VELLAVO.Class.QuanotraLs2Dll.tcmdname;
 using System.IO;
 using System.Windows.Forms;
 

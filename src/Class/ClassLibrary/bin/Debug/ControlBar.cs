@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using VELLAVO.Class;
-using SqlConn.SQLServer;
 
 
 namespace VELLAVO.Class

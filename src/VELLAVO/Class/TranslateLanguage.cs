@@ -1,0 +1,7 @@
+namespace VELLAVO.Class
+{
+    // Pub creates one and calls nothing on it.
+    public class TranslateLanguage
+    {
+    }
+}
