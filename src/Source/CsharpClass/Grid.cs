@@ -119,7 +119,7 @@ namespace VELLAVO.Class
                 string tablename = dr["tablename"].ToString();
 
                 DataTable dt1 = new DataTable();
-                dt1 = db1.ReadRows(dt1, "select * from GridColumnItem order by id");
+                dt1 = db1.ReadRows(dt1, "select * from GridColumnItem where tablename = " + Pub.QuotedStr(tablename) + " order by id");
                 LoadGridColumnItems(id, tablename, dt1);
             }
         }
