@@ -24,5 +24,31 @@ namespace ClassLibrary.Tests
             Assert.Equal(1, db.DeleteRows("delete from Weight where WeightNo = 2"));
             Assert.Equal(1, db.ReadRows("select * from Weight"));
         }
+
+        [Fact]
+        public void TransactionsRollBackAndACommitWithNoneOpenDoesNothing()
+        {
+            DbClass db = TestDb.Fresh();
+            db.DataLayer1.BeginTransaction();
+            db.PostRow("insert into Weight (WeightNo) values (1)");
+            db.DataLayer1.RollbackTransaction();
+            db.DataLayer1.CommitTransaction();
+            Assert.Equal(0, db.ReadRows("select * from Weight"));
+
+            db.DataLayer1.BeginTransaction();
+            db.PostRow("insert into Weight (WeightNo) values (2); insert into Weight (WeightNo) values (3)");
+            db.DataLayer1.CommitTransaction();
+            db.DataLayer1.RollbackTransaction();
+            Assert.Equal(2, db.ReadRows("select * from Weight"));
+        }
+
+        [Fact]
+        public void AnSqlErrorFailsTheWrite()
+        {
+            DbClass db = TestDb.Fresh();
+            Assert.Equal(-1, db.PostRows("insert into NoSuchTable values (1)"));
+            Assert.ThrowsAny<System.Exception>(() => db.PostRow("insert into NoSuchTable values (1)"));
+            Assert.Equal("", db.GetStr("select WeightName from Weight"));
+        }
     }
 }
