@@ -28,11 +28,6 @@ namespace ClassLibrary.Tests
             return formats[index];
         }
 
-        static DataTable Plu(DbClass db)
-        {
-            return db.ReadRows(new DataTable(), "select PLUNo, name1, unitprice, weightunit from PLU order by PLUNo");
-        }
-
         [Fact]
         public void ImportsPlusWithAFieldMapping()
         {
@@ -44,7 +39,7 @@ namespace ClassLibrary.Tests
             Assert.Equal(6, formats[0].Count);
 
             formats[0].ImportFormText(TestDb.TempFile("PLU\tName\tPrice\tUnit\r\n1\tApple\t2.50\t1\t\t\t\r\n2\tPear\t3.20\t1\t\t\t\r\n"));
-            DataTable plu = Plu(db);
+            DataTable plu = TestDb.Plu(db);
             Assert.Equal(2, plu.Rows.Count);
             Assert.Equal("Pear", plu.Rows[1]["name1"]);
             Assert.Equal(3.2, plu.Rows[1]["unitprice"]);
@@ -71,12 +66,12 @@ namespace ClassLibrary.Tests
             string txp = System.IO.Path.GetTempFileName() + ".txp";
             System.IO.File.WriteAllText(txp, line + "\r\n");
             Format(1).ImportFormText(txp);
-            Assert.Equal(2.5, Plu(db).Rows[0]["unitprice"]);
+            Assert.Equal(2.5, TestDb.Plu(db).Rows[0]["unitprice"]);
 
             FieldItems old = Format(1);
             old.OldDataTxt = true;
             old.ImportFormText(TestDb.TempFile(line.Replace("  12", "  13") + "\r\n"));
-            DataTable plu = Plu(db);
+            DataTable plu = TestDb.Plu(db);
             Assert.Equal(13L, plu.Rows[0]["PLUNo"]);
             Assert.Equal("Apple", plu.Rows[0]["name1"]);
             Assert.Equal(2.5, plu.Rows[0]["unitprice"]);
@@ -97,7 +92,7 @@ namespace ClassLibrary.Tests
         {
             DbClass db = WithFormat();
             Format(0).ImportFormText(TestDb.TempFile("header\r\n4\tSalt\t0.90\tg\t\t\t\r\n5\tRice\t1.90\t1\t\t\t\r\n"));
-            DataTable plu = Plu(db);
+            DataTable plu = TestDb.Plu(db);
             Assert.Equal(2L, plu.Rows[0]["weightunit"]);
             Assert.Equal(1L, plu.Rows[1]["weightunit"]);
         }
@@ -111,7 +106,7 @@ namespace ClassLibrary.Tests
             format.OnPosition += (int position, int max, ref bool stop) => { calls++; stop = true; };
             format.ImportFormText(TestDb.TempFile("1,Apple,2.50,1,,,\r\n2,Pear,3.20,1,,,\r\n"));
             Assert.Equal(1, calls);
-            Assert.Equal(1, Plu(db).Rows.Count);
+            Assert.Equal(1, TestDb.Plu(db).Rows.Count);
         }
 
         [Fact]
@@ -119,7 +114,7 @@ namespace ClassLibrary.Tests
         {
             DbClass db = WithFormat();
             Format(0).ImportFormText(TestDb.TempFile("header\r\n1\tApple\t2.50\t1\t\t\t\r\n1\tPear\t3.20\t1\t\t\t\r\n"));
-            DataTable plu = Plu(db);
+            DataTable plu = TestDb.Plu(db);
             Assert.Equal(1, plu.Rows.Count);
             Assert.Equal("Apple", plu.Rows[0]["name1"]);
         }

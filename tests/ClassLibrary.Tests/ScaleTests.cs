@@ -119,7 +119,7 @@ namespace ClassLibrary.Tests
             sync.AddItem(tcmdname.U_UploadPLUData, file);
             Sync(sync);
 
-            DataTable plu = db.ReadRows(new DataTable(), "select PLUNo, name1, unitprice from PLU order by PLUNo");
+            DataTable plu = TestDb.Plu(db);
             Assert.Equal(2, plu.Rows.Count);
             Assert.Equal("Pear", plu.Rows[1]["name1"]);
             Assert.Equal(3.2, plu.Rows[1]["unitprice"]);

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using VELLAVO.Class;
@@ -18,6 +19,11 @@ namespace ClassLibrary.Tests
             DbClass db = new DbClass();
             db.PostRows(File.ReadAllText(Path.Combine(Application.StartupPath, "schema.sql")));
             return db;
+        }
+
+        public static DataTable Plu(DbClass db)
+        {
+            return db.ReadRows(new DataTable(), "select PLUNo, name1, unitprice, weightunit from PLU order by PLUNo");
         }
 
         public static string TempFile(string text)
