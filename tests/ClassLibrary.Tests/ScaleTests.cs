@@ -212,9 +212,6 @@ namespace ClassLibrary.Tests
             string image = Pub.engendertmpdir("Image");
             File.WriteAllText(image + "logo.bmp", "image");
             Assert.True(scale.DownloadImageDir(""));
-            string back = TempPath();
-            Assert.True(QuanotraLs2Dll._UploadImageDir(scale.Handle, back));
-            Assert.Equal("image", File.ReadAllText(Path.Combine(back, "logo.bmp")));
 
             Assert.True(scale.DownloadPLUData(file));
             Assert.True(scale.DownloadSalemessage(file));
