@@ -56,7 +56,7 @@ namespace VELLAVO.Class
                     continue;
                 }
                 if (!Same(current, section)) continue;
-                if (key != null && Same(KeyOf(lines[i]), key)) return i;
+                if (Same(KeyOf(lines[i]), key)) return i;
                 if (lines[i].Trim() != "") end = i + 1;
             }
             return -1;
