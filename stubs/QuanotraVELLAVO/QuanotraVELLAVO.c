@@ -1,7 +1,11 @@
 /* Stand-in for QuanotraVELLAVO.dll, the scales' communication library (a device: not rebuilt here).
  * It behaves as one plain scale per handle that keeps what it is sent: each kind of data in a file of
  * the scale's folder, $QUANOTRA_SCALES/<machine id> (by default scales/<machine id> under the current
- * folder). Uploads give back what was kept of the matching kind. It talks to no network or port.
+ * folder). Uploads give back what was kept of the matching kind. A data kind comes back as a scale's
+ * Windows library gives it, in the layout PackageData.RestoreDb's importers read: every line ends with
+ * CR LF, and the columns the table `layouts` names are left out (PLU's column 37, the number in column 0
+ * of departments, groups, countries, tares, slaughterhouses and cutting halls; a system flag gives only
+ * columns 1 and 2). It talks to no network or port.
  * Paths may come with Windows separators; '\' is read as '/'. Built with cc -shared -fPIC. */
 #include <dirent.h>
 #include <stdint.h>
@@ -28,6 +32,12 @@ typedef struct {
 static device devices[MAXDEV];
 static uint32_t count = 0;
 static bkOnDevice ondevice = NULL;
+
+/* The data kinds whose upload leaves columns out, each a bit of `columns`. */
+static const struct { const char *kind; uint64_t columns; } layouts[] = {
+    { "plu", 1ULL << 37 }, { "department", 1 }, { "group", 1 }, { "country", 1 }, { "taretbl", 1 },
+    { "slaughterhouse", 1 }, { "cuttinghall", 1 }, { "system", 1 | 1 << 3 },
+};
 
 static device *dev(uint32_t h) { return h >= 1 && h <= count ? &devices[h - 1] : NULL; }
 
@@ -66,8 +76,26 @@ static int finish(uint32_t h, int ok, int errid)
     return ok;
 }
 
-/* Copies a file, reporting progress; -1 when the source can't be read. */
-static long copyfile(uint32_t h, const char *from, const char *to)
+/* Writes one line of a data kind with CR LF, leaving out the columns the kind's layout names. */
+static void textline(FILE *out, char *line, const char *kind)
+{
+    uint64_t columns = 0;
+    for (size_t i = 0; i < sizeof layouts / sizeof *layouts; i++)
+        if (strcmp(layouts[i].kind, kind) == 0) columns = layouts[i].columns;
+    line[strcspn(line, "\r\n")] = 0;
+    const char *separator = "";
+    for (int column = 0; line; column++) {
+        char *cell = strsep(&line, "\t");
+        if (column < 64 && columns >> column & 1) continue;
+        fprintf(out, "%s%s", separator, cell);
+        separator = "\t";
+    }
+    fputs("\r\n", out);
+}
+
+/* Copies a file, reporting progress; as the lines of a data kind where textkind names one.
+ * -1 when the source can't be read. */
+static long copyfile(uint32_t h, const char *from, const char *to, const char *textkind)
 {
     FILE *in = fopen(from, "rb");
     if (!in) return -1;
@@ -76,14 +104,17 @@ static long copyfile(uint32_t h, const char *from, const char *to)
     fseek(in, 0, SEEK_END);
     long size = ftell(in), done = 0;
     rewind(in);
-    char buf[8192];
-    size_t n;
+    char buf[8192], *line = NULL;
+    size_t linesize = 0;
+    ssize_t n;
     device *d = dev(h);
-    while ((n = fread(buf, 1, sizeof buf, in)) > 0) {
-        fwrite(buf, 1, n, out);
+    while ((n = textkind ? getline(&line, &linesize, in) : (ssize_t)fread(buf, 1, sizeof buf, in)) > 0) {
+        if (textkind) textline(out, line, textkind);
+        else fwrite(buf, 1, n, out);
         done += (long)n;
         if (d && d->progress) d->progress(h, (int)done, (int)size);
     }
+    free(line);
     fclose(in);
     fclose(out);
     return done;
@@ -96,10 +127,11 @@ static int download(uint32_t h, const char *kind, const char *filename)
     if (!d) return 0;
     unixpath(from, filename);
     kept(d, kind, to);
-    return finish(h, copyfile(h, from, to) >= 0, ERR_DATA);
+    return finish(h, copyfile(h, from, to, NULL) >= 0, ERR_DATA);
 }
 
-static int upload(uint32_t h, const char *kind, const char *filename)
+/* text: the kind is a data kind, handed back as its lines. */
+static int upload(uint32_t h, const char *kind, const char *filename, int text)
 {
     device *d = dev(h);
     char from[MAXPATH], to[MAXPATH];
@@ -108,14 +140,14 @@ static int upload(uint32_t h, const char *kind, const char *filename)
     unixpath(to, filename);
     struct stat st;
     if (stat(from, &st) != 0) return finish(h, 0, ERR_FAIL);
-    return finish(h, copyfile(h, from, to) >= 0, ERR_FAIL);
+    return finish(h, copyfile(h, from, to, text ? kind : NULL) >= 0, ERR_FAIL);
 }
 
 static int indexed(uint32_t h, const char *kind, int index, const char *filename, int down)
 {
     char name[64];
     snprintf(name, sizeof name, "%s-%d", kind, index);
-    return down ? download(h, name, filename) : upload(h, name, filename);
+    return down ? download(h, name, filename) : upload(h, name, filename, 0);
 }
 
 static int drop(uint32_t h, const char **kinds)
@@ -232,13 +264,13 @@ int _UploadLabelBakMapData(uint32_t h, int i, const char *f) { return indexed(h,
 int _DownloadFont(uint32_t h, int cmd, const char *f) { return _Download(h, cmd, f); }
 int _LP1_SCALE_CHECK(uint32_t h, const char *f) { return download(h, "lp1", f); }
 int _LP1_SCALE_DOWNLOAD(uint32_t h, const char *f) { return download(h, "lp1", f); }
-int _LP1_SCALE_UPLOAD(uint32_t h, const char *f) { return upload(h, "lp1", f); }
+int _LP1_SCALE_UPLOAD(uint32_t h, const char *f) { return upload(h, "lp1", f, 0); }
 int _ClearPLUData(uint32_t h) { return drop(h, plukinds); }
 int _ClearMessageData(uint32_t h) { return drop(h, messagekinds); }
 
 #define KIND(name, kind) \
     int _Download##name(uint32_t h, const char *f) { return download(h, kind, f); } \
-    int _Upload##name(uint32_t h, const char *f) { return upload(h, kind, f); }
+    int _Upload##name(uint32_t h, const char *f) { return upload(h, kind, f, 1); }
 KIND(System, "system")
 KIND(CustomBarcode, "custombarcode")
 KIND(Ingredients, "ingredients")
@@ -260,7 +292,7 @@ KIND(NutritionInfo, "nutritioninfo")
 KIND(Head, "head")
 KIND(Foot, "foot")
 int _DownloadLabelAd(uint32_t h, const char *f) { return download(h, "labad", f); }
-int _UploadLabAd(uint32_t h, const char *f) { return upload(h, "labad", f); }
+int _UploadLabAd(uint32_t h, const char *f) { return upload(h, "labad", f, 1); }
 int _DownloadWeightUnit(uint32_t h, const char *f) { return download(h, "weightunit", f); }
 int _DownloadAdvertising(uint32_t h, const char *f) { return download(h, "advertising", f); }
 int _Download_Ch_Origin(uint32_t h, const char *f) { return download(h, "ch_origin", f); }
@@ -293,7 +325,7 @@ static int imagedir(uint32_t h, const char *dirname, int down)
             unixpath(to, dirname);
             snprintf(to + strlen(to), sizeof to - strlen(to), "/%s", e->d_name + 6);
         }
-        ok &= copyfile(h, from, to) >= 0;
+        ok &= copyfile(h, from, to, NULL) >= 0;
     }
     closedir(p);
     return finish(h, ok, ERR_DATA);
@@ -374,5 +406,5 @@ int _ExportFileToXls(const char *filename)
     char *dot = strrchr(to, '.');
     if (dot && !strchr(dot, '/')) *dot = 0;
     strncat(to, ".xls", MAXPATH - strlen(to) - 1);
-    return copyfile(0, from, to) >= 0;
+    return copyfile(0, from, to, NULL) >= 0;
 }

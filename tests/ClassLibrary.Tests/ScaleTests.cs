@@ -107,7 +107,7 @@ namespace ClassLibrary.Tests
         public void TakesThePluTableBack()
         {
             DbClass db = TestDb.Fresh();
-            db.PostRows("insert into PLU (PLUNo, name1, unitprice) values (1, 'Apple', 2.5), (2, 'Pear', 3.2)");
+            db.PostRows("insert into PLU (PLUNo, name1, unitprice, Text5, packageprice) values (1, 'Apple', 2.5, 0, 0), (2, 'Pear', 3.2, 7, 4.75)");
             devicesitem scale = OpenScale(db);
             PackageData package = new PackageData();
             Assert.True(scale.DownloadPLUData(package.ExecuteDownFile(tcmdname.downPlu, null)));
@@ -123,6 +123,7 @@ namespace ClassLibrary.Tests
             Assert.Equal(2, plu.Rows.Count);
             Assert.Equal("Pear", plu.Rows[1]["name1"]);
             Assert.Equal(3.2, plu.Rows[1]["unitprice"]);
+            Assert.Equal(1, db.ReadRows("select * from PLU where PLUNo = 2 and Text5 = 7 and packageprice = 4.75"));
         }
 
         [Fact]
@@ -154,7 +155,10 @@ namespace ClassLibrary.Tests
             DbClass db = TestDb.Fresh();
             foreach (DataRow table in db.ReadRows(new DataTable(), "select name from sqlite_master where type = 'table'").Rows)
                 db.PostRows("insert into " + table[0] + " default values");
-            db.PostRows("update SaleMessage set llfcode = 1; update Ingredients set llfcode = 1; update LP1_Config set scale_sel = 1; update Discount set id = 1");
+            db.PostRows("update SaleMessage set llfcode = 1; update Ingredients set llfcode = 1; update LP1_Config set scale_sel = 1; update Discount set id = 1;"
+                + "update DepartMent set DeptNo = 3, DepartmentName = 'Bakery'; update Taretbl set TareNo = 5, name = 'Box', Tareweight = 0.25;"
+                + "update Systemflag set adr = 7, itemvalue = 3; update TextMsgMaintbl set HeadMsg = 'Message ' || id where id <= 2;"
+                + "update Traceability set BornCountryTblIdx = 1, BredCountryTblIdx = 2, SlaughterhouseTblIdx = 3, CuttingHallTblIdx = 4");
             devicesitem scale = OpenScale(db);
             PackageData package = new PackageData();
             Directory.Delete(Pub.engendertmpdir("Debug"), true);
@@ -191,9 +195,14 @@ namespace ClassLibrary.Tests
                 Assert.True(package.RestoreDb(upload.Key, file), upload.Key.ToString());
                 sync.AddItem(upload.Key, file);
             }
-            db.PostRows("delete from Discount");
+            db.PostRows("delete from Discount; delete from DepartMent; delete from Taretbl; delete from Traceability; update Systemflag set itemvalue = 0; update TextMsgMaintbl set HeadMsg = ''");
             Sync(sync);
             Assert.Equal(1, db.ReadRows("select * from Discount where id = 1"));
+            Assert.Equal(1, db.ReadRows("select * from DepartMent where DeptNo = 1 and DepartmentName = 'Bakery'"));
+            Assert.Equal(1, db.ReadRows("select * from Taretbl where TareNo = 1 and name = 'Box' and Tareweight = 0.25"));
+            Assert.Equal(1, db.ReadRows("select * from Systemflag where adr = 7 and itemvalue = 3"));
+            Assert.Equal(2, db.ReadRows("select * from TextMsgMaintbl where HeadMsg = 'Message ' || id"));
+            Assert.Equal(1, db.ReadRows("select * from Traceability where BornCountryTblIdx = 1 and BredCountryTblIdx = 2 and SlaughterhouseTblIdx = 3 and CuttingHallTblIdx = 4"));
         }
 
         [Fact]

@@ -211,9 +211,9 @@ namespace VELLAVO.Class
             FImporttxts.AddField(7, "tracedate", FieldStyleOption.fsoString);
             FImporttxts.AddField(8, "traceBmp", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(9, "BornCountryTblIdx", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(9, "BredCountryTblIdx", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(10, "SlaughterhouseTblIdx", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(11, "CuttingHallTblIdx", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(10, "BredCountryTblIdx", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(11, "SlaughterhouseTblIdx", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(12, "CuttingHallTblIdx", FieldStyleOption.fsoNULL);
 
             if (FImporttxts.Execute(filename, 0))
             {
