@@ -170,6 +170,8 @@ namespace VELLAVO.Class
         int ImportToData(string val, bool bOldData,UnitWeightItems unitweight)
         {
             //数据字符串是有顺序的，指字段定义的先后。
+            string[] mapping = new string[this.Count];
+            for (int i = 0; i < this.Count; i++) mapping[i] = this[i].FieldValue;
             try
             {
                 string plu_sql = "insert into PLU (";
@@ -220,7 +222,7 @@ namespace VELLAVO.Class
 					//设置字段等于某个值得时候不赋值
 					if (fl.ExteriorFieldIndex > 0)
 					{
-						if (fl.ExteriorFieldIndex < vals.Length)
+						if (fl.ExteriorFieldIndex <= vals.Length)
 						{
 							string s = vals[fl.ExteriorFieldIndex - 1];
 							if (s.Trim() != "" || fl.FieldValue != "0")
@@ -367,6 +369,10 @@ namespace VELLAVO.Class
             catch (Exception)
             {
                 return 0;
+            }
+            finally
+            {
+                for (int i = 0; i < this.Count; i++) this[i].FieldValue = mapping[i];
             }
 
         }

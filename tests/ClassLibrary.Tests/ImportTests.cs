@@ -38,11 +38,16 @@ namespace ClassLibrary.Tests
             Assert.Equal("Text|*.txt|Old|*.txp", formats.FilterString);
             Assert.Equal(6, formats[0].Count);
 
-            formats[0].ImportFormText(TestDb.TempFile("PLU\tName\tPrice\tUnit\r\n1\tApple\t2.50\t1\t\t\t\r\n2\tPear\t3.20\t1\t\t\t\r\n"));
+            // The last cell of a line is read; each line starts from the mapping, not from the line before.
+            formats[0].ImportFormText(TestDb.TempFile("PLU\tName\tPrice\tUnit\r\n1\tApple\t2.50\t2\r\n2\tPear\t3.20\t\tflour\r\n3\tEgg\r\n"));
             DataTable plu = TestDb.Plu(db);
-            Assert.Equal(2, plu.Rows.Count);
+            Assert.Equal(3, plu.Rows.Count);
+            Assert.Equal(2L, plu.Rows[0]["weightunit"]);
             Assert.Equal("Pear", plu.Rows[1]["name1"]);
             Assert.Equal(3.2, plu.Rows[1]["unitprice"]);
+            Assert.Equal(0L, plu.Rows[1]["weightunit"]);
+            Assert.Equal("Egg", plu.Rows[2]["name1"]);
+            Assert.Equal(0.0, plu.Rows[2]["unitprice"]);
         }
 
         [Fact]
