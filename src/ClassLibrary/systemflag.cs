@@ -132,7 +132,7 @@ namespace VELLAVO.Class
             {
                 if (this[i].Id == id)
                 {
-                    if (itemvalue == 0) itemvalue = this[i].DefaultIndex;
+                    if (itemvalue == 0) this[i].ItemValue = this[i].DefaultIndex;
                     else this[i].ItemValue = itemvalue;
                 }
             }

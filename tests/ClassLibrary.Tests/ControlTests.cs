@@ -177,6 +177,7 @@ namespace ClassLibrary.Tests
         public void InvalidKeysAreNotValid()
         {
             PanelLayout panel = new PanelLayout();
+            Assert.Equal(0, panel.GetValidIndex(0));
             panel.InvalidVal = "3,5";
             Assert.Equal(-1, panel.GetValidIndex(5));
             Assert.Equal(0, panel.GetValidIndex(4));

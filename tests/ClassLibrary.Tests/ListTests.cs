@@ -38,6 +38,7 @@ namespace ClassLibrary.Tests
             loaded.Load();
             Assert.Equal(5, loaded.Find(f => f.Id == 1).ItemValue);
             Assert.Equal(2, loaded.Find(f => f.Id == 9).ItemValue);
+            Assert.Equal(1, loaded.Find(f => f.Id == 3).ItemValue); // a stored 0 gives the flag its default
         }
 
         [Fact]
@@ -96,6 +97,8 @@ namespace ClassLibrary.Tests
             LabelAntithesess antitheses = new LabelAntithesess();
             Assert.Equal(2001, antitheses.IndexOf(OldElementLabelOption.tpnWeight).Id);
             Assert.Null(antitheses.IndexOf(OldElementLabelOption.tpnNull));
+            // An old element's number is its jtype in Element: Shelflife's is 25.
+            Assert.Equal(6001, antitheses.IndexOf((OldElementLabelOption)new Element().IndexOf(90028).JType).Id);
         }
 
         [Fact]

@@ -259,8 +259,11 @@ namespace ClassLibrary.Tests
         [Fact]
         public void PackageOfAnEmptyTableWritesNoFile()
         {
-            devicesitem scale = OpenScale(TestDb.Fresh());
-            File.Delete(Pub.engendertmpfile("downDiscount.txt"));
+            DbClass db = TestDb.Fresh();
+            devicesitem scale = OpenScale(db);
+            db.PostRows("insert into Discount (id) values (1)");
+            Assert.True(File.Exists(new PackageData().ExecuteDownFile(tcmdname.downDiscount, null)));
+            db.PostRows("delete from Discount");
             string file = new PackageData().ExecuteDownFile(tcmdname.downDiscount, null);
             Assert.False(File.Exists(file));
             Assert.False(scale.DownloadDiscount(file));

@@ -148,6 +148,7 @@ namespace VELLAVO.Class
             this.SetStyle(ControlStyles.UserPaint, true);
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+            SetInvalidList(string.Empty);
 
             RefreshButtons();
         }

@@ -108,11 +108,11 @@ namespace VELLAVO.Class
         tpnDate,
         tpnTare,
         tpnGross,
-        tpIceWeight,
+        tpIceWeight = 22,
         tpAvaTime,
         tpPackTime,
         tpShelflife,
-        tpClerknum,
+        tpClerknum = 27,
         tpNetWeight,
         tpProductionDate
     }

@@ -481,6 +481,7 @@ namespace VELLAVO.Class
 
                
             }
+            else if (File.Exists(filename)) File.Delete(filename);
             return true ;
         }
 
