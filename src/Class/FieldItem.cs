@@ -225,7 +225,7 @@ namespace VELLAVO.Class
 						if (fl.ExteriorFieldIndex <= vals.Length)
 						{
 							string s = vals[fl.ExteriorFieldIndex - 1];
-							if (s.Trim() != "" || fl.FieldValue != "0")
+							if (s.Trim() != "" || (fl.FieldValue != "0" && (fl.FieldValue != "0.00" || fl.FieldType.Trim() != "System.Double")))
 							{
 								fl.FieldValue = s;
 							}

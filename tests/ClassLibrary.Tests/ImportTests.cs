@@ -39,15 +39,18 @@ namespace ClassLibrary.Tests
             Assert.Equal(6, formats[0].Count);
 
             // The last cell of a line is read; each line starts from the mapping, not from the line before.
-            formats[0].ImportFormText(TestDb.TempFile("PLU\tName\tPrice\tUnit\r\n1\tApple\t2.50\t2\r\n2\tPear\t3.20\t\tflour\r\n3\tEgg\r\n"));
+            formats[0].ImportFormText(TestDb.TempFile("PLU\tName\tPrice\tUnit\r\n1\tApple\t2.50\t2\r\n2\tPear\t3.20\t\tflour\r\n3\tEgg\r\n4\tFig\t\t1\r\n"));
             DataTable plu = TestDb.Plu(db);
-            Assert.Equal(3, plu.Rows.Count);
+            Assert.Equal(4, plu.Rows.Count);
             Assert.Equal(2L, plu.Rows[0]["weightunit"]);
             Assert.Equal("Pear", plu.Rows[1]["name1"]);
             Assert.Equal(3.2, plu.Rows[1]["unitprice"]);
             Assert.Equal(0L, plu.Rows[1]["weightunit"]);
             Assert.Equal("Egg", plu.Rows[2]["name1"]);
             Assert.Equal(0.0, plu.Rows[2]["unitprice"]);
+            // An empty price cell keeps the Double zero, as an empty whole number keeps "0".
+            Assert.Equal(0.0, plu.Rows[3]["unitprice"]);
+            Assert.Equal(1L, plu.Rows[3]["weightunit"]);
         }
 
         [Fact]
