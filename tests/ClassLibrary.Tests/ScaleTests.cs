@@ -203,6 +203,12 @@ namespace ClassLibrary.Tests
             Assert.Equal(1, db.ReadRows("select * from Systemflag where adr = 7 and itemvalue = 3"));
             Assert.Equal(2, db.ReadRows("select * from TextMsgMaintbl where HeadMsg = 'Message ' || id"));
             Assert.Equal(1, db.ReadRows("select * from Traceability where BornCountryTblIdx = 1 and BredCountryTblIdx = 2 and SlaughterhouseTblIdx = 3 and CuttingHallTblIdx = 4"));
+            // The custom barcode package, values 1 to 24 in its columns 1-24, reads back column by column.
+            db.PostRows("delete from custombarcode; insert into custombarcode values (151, " + string.Join(", ", System.Linq.Enumerable.Range(1, 24)) + ")");
+            string barcodes = package.CustombarcodePackage();
+            db.PostRows("delete from custombarcode");
+            Assert.True(package.ImportCustombarcodeFormText(barcodes));
+            Assert.Equal(1, db.ReadRows("select * from custombarcode where customtype4 = 10 and customshift8 = 24"));
         }
 
         [Fact]

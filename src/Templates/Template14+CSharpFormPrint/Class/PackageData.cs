@@ -255,21 +255,21 @@ namespace VELLAVO.Class
             FImporttxts.AddField(7, "customtype3", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(8, "customvalue3", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(9, "customshift3", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(9, "customtype4", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(10, "customvalue4", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(11, "customshift4", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(12, "customtype5", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(13, "customvalue5", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(14, "customshift5", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(15, "customtype6", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(16, "customvalue6", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(17, "customshift6", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(18, "customtype7", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(19, "customvalue7", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(20, "customshift7", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(21, "customtype8", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(22, "customvalue8", FieldStyleOption.fsoNULL);
-            FImporttxts.AddField(23, "customshift8", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(10, "customtype4", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(11, "customvalue4", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(12, "customshift4", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(13, "customtype5", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(14, "customvalue5", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(15, "customshift5", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(16, "customtype6", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(17, "customvalue6", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(18, "customshift6", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(19, "customtype7", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(20, "customvalue7", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(21, "customshift7", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(22, "customtype8", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(23, "customvalue8", FieldStyleOption.fsoNULL);
+            FImporttxts.AddField(24, "customshift8", FieldStyleOption.fsoNULL);
 
             return FImporttxts.Execute(filename, 0);
         }
