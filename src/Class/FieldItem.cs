@@ -202,18 +202,18 @@ namespace VELLAVO.Class
 							DateTime dt = new DateTime();
 							try
 							{
-								dt = Convert.ToDateTime(fl.FieldValue);
+								dt = Convert.ToDateTime(fl.ExteriorFieldIndex > 0 && fl.ExteriorFieldIndex <= vals.Length && vals[fl.ExteriorFieldIndex - 1].Trim() != "" ? vals[fl.ExteriorFieldIndex - 1] : fl.FieldValue);
 							}
 							catch
 							{
 								dt = System.DateTime.Now;
 							}
 
-							fl.FieldValue = string.Format("{0,4:0000}", dt.Year.ToString()) + ","
-								+ string.Format("{0,2:00}", dt.Month.ToString()) + ","
-								+ string.Format("{0,2:00}", dt.Day.ToString())
-								+ " " + string.Format("{0,2:00}", dt.Hour.ToString()) + ":"
-								+ string.Format("{0,2:00}", dt.Minute.ToString());
+							fl.FieldValue = string.Format("{0,4:0000}", dt.Year) + ","
+								+ string.Format("{0,2:00}", dt.Month) + ","
+								+ string.Format("{0,2:00}", dt.Day)
+								+ " " + string.Format("{0,2:00}", dt.Hour) + ":"
+								+ string.Format("{0,2:00}", dt.Minute);
 							continue;
 						default:        //字符串
 							break;
@@ -389,7 +389,7 @@ namespace VELLAVO.Class
                 string newStr = fieldcaption;
                 if (bOldData)
                 {
-                    fieldcaption = ConvTxpStr(fieldcaption);
+                    newStr = ConvTxpStr(fieldcaption);
                     newVal = ConvTxpStr(val);
                 }
 
@@ -460,11 +460,11 @@ namespace VELLAVO.Class
                                 dt = System.DateTime.Now;
                             }
 
-                            fl.FieldValue = string.Format("{0,4:0000}", dt.Year.ToString()) + ","
-                                + string.Format("{0,2:00}", dt.Month.ToString()) + ","
-                                + string.Format("{0,2:00}", dt.Day.ToString())
-                                + " " + string.Format("{0,2:00}", dt.Hour.ToString()) + ":"
-                                + string.Format("{0,2:00}", dt.Minute.ToString());
+                            fl.FieldValue = string.Format("{0,4:0000}", dt.Year) + ","
+                                + string.Format("{0,2:00}", dt.Month) + ","
+                                + string.Format("{0,2:00}", dt.Day)
+                                + " " + string.Format("{0,2:00}", dt.Hour) + ":"
+                                + string.Format("{0,2:00}", dt.Minute);
                             break;
                         default:        //字符串
                             break;
@@ -660,13 +660,12 @@ namespace VELLAVO.Class
                     {
                         bool stoploadtxt = false;
 
-                        db1.PostRows("delete from PLU");
-                        db1.PostRows("delete from Ingredients");
-                        db1.PostRows("delete from SaleMessage");
-
                         db1.DataLayer1.BeginTransaction();
                         try
                         {
+                            db1.PostRow("delete from PLU");
+                            db1.PostRow("delete from Ingredients");
+                            db1.PostRow("delete from SaleMessage");
                             UnitWeightItems unitweight = new UnitWeightItems();
                             unitweight.Load();
 
@@ -710,6 +709,7 @@ namespace VELLAVO.Class
                                 }
 
                             }
+                            db1.DataLayer1.CommitTransaction();
                         }
                         catch
                         {
@@ -717,7 +717,6 @@ namespace VELLAVO.Class
                         }
                         finally
                         {
-                            db1.DataLayer1.CommitTransaction();
                             db1.PostRows("delete from PLU WHERE PLUNO=0");
                             db1.PostRows("delete from Ingredients WHERE llfcode=0");
                             db1.PostRows("delete from SaleMessage WHERE llfcode=0");
@@ -735,14 +734,14 @@ namespace VELLAVO.Class
 
                             string filebody = s.ReadToEnd();
 
-                            string[] filebodyList = filebody.Split('\r');
-                            db1.PostRows("delete from PLU");
-                            db1.PostRows("delete from Ingredients");
-                            db1.PostRows("delete from SaleMessage");
+                            string[] filebodyList = filebody.Replace("\r\n", "\r").Split('\r', '\n');
 
                             db1.DataLayer1.BeginTransaction();
                             try
                             {
+                                db1.PostRow("delete from PLU");
+                                db1.PostRow("delete from Ingredients");
+                                db1.PostRow("delete from SaleMessage");
                                 UnitWeightItems unitweight = new UnitWeightItems();
                                 unitweight.Load();
 
@@ -752,7 +751,7 @@ namespace VELLAVO.Class
                                     itCount = i;
 
                                     string val = filebodyList[i];
-                                    if (val.IndexOf('\n') >= 0) val = val.Substring(val.IndexOf('\n') + 1, val.Length - 1);
+                                    if (val.IndexOf('\n') >= 0) val = val.Substring(val.IndexOf('\n') + 1);
                                     if (val == "")
                                     {
                                     }
@@ -771,6 +770,7 @@ namespace VELLAVO.Class
                                     }
 
                                 }
+                                db1.DataLayer1.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
@@ -779,7 +779,6 @@ namespace VELLAVO.Class
                             }
                             finally
                             {
-                                db1.DataLayer1.CommitTransaction();
                                 db1.PostRows("delete from PLU WHERE PLUNO=0");
                                 db1.PostRows("delete from Ingredients WHERE llfcode=0");
                                 db1.PostRows("delete from SaleMessage WHERE llfcode=0");

@@ -42,7 +42,7 @@ namespace VELLAVO.Class
                     FieldItems fi = this[i];
                     filterStr += fi.Caption + "|*." +fi.Ext.ToString() + "|";
                 }
-                filterStr = filterStr.Substring(0, filterStr.Length - 1);
+                if (filterStr.Length > 0) filterStr = filterStr.Substring(0, filterStr.Length - 1);
                 return filterStr;
                 
             }

@@ -140,6 +140,10 @@ namespace ClassLibrary.Tests
                 Assert.Equal(Color.LightSteelBlue.ToArgb(), bmp.GetPixel(60, 20).ToArgb());
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(10, 20).ToArgb());
             }
+
+            // A code with no PLU behind it is not saved, and the keyboard file keeps all its lines.
+            Assert.False(package.RestoreDb(QuanotraLs2Dll.tcmdname.U_UploadHotkey, TestDb.TempFile("1\t000009\t0\n")));
+            Assert.Equal(113, File.ReadAllLines(Pub.engendertmpfile("Hotkeyfile.txt")).Length);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using VELLAVO.Class;
 using Xunit;
@@ -15,7 +16,7 @@ namespace ClassLibrary.Tests
             db.PostRows("insert into ConvertDataItem (parentid, fieldindex, fieldname, exteriorfieldindex, expressions, fieldvalue, fieldtype) values "
                 + "(1, 0, 'PLUNo', 1, 0, '', 'System.Int64'), (1, 1, 'name1', 2, 0, '', 'System.String'), "
                 + "(1, 2, 'unitprice', 3, 0, '', 'System.Double'), (1, 3, 'weightunit', 4, 0, '', 'System.Int64'), "
-                + "(1, 4, 'IngredientsNo', 5, 0, '', 'System.String'), (1, 5, 'SaleMsg', 6, 0, '', 'System.String'), "
+                + "(1, 4, 'IngredientsNo', 5, 0, '', 'System.String'), (1, 5, 'SaleMsg', 6, 0, '', 'System.String'), (1, 6, 'ProducedDate', 7, 0, '', 'System.DateTime'), "
                 + "(2, 0, 'PLUNo', 1, 0, '', 'System.Int64'), (2, 1, 'name1', 2, 0, '', 'System.String'), (2, 2, 'unitprice', 3, 0, '', 'System.Double')");
             db.PostRows("insert into Weight (WeightNo, WeightName, description) values (1, 'kg', 'kilogram'), (2, 'g', 'gram')");
             return db;
@@ -34,9 +35,10 @@ namespace ClassLibrary.Tests
             DbClass db = WithFormat();
             db.PostRows("insert into PLU (PLUNo, name1) values (9, 'Old')");
             FieldManager formats = new FieldManager();
+            Assert.Equal("", formats.FilterString);
             formats.Load();
             Assert.Equal("Text|*.txt|Old|*.txp", formats.FilterString);
-            Assert.Equal(6, formats[0].Count);
+            Assert.Equal(7, formats[0].Count);
 
             // The last cell of a line is read; each line starts from the mapping, not from the line before.
             formats[0].ImportFormText(TestDb.TempFile("PLU\tName\tPrice\tUnit\r\n1\tApple\t2.50\t2\r\n2\tPear\t3.20\t\tflour\r\n3\tEgg\r\n4\tFig\t\t1\r\n"));
@@ -90,9 +92,10 @@ namespace ClassLibrary.Tests
         public void AddsIngredientsAndSaleMessageRows()
         {
             DbClass db = WithFormat();
-            Format(0).ImportFormText(TestDb.TempFile("header\r\n3\tBread\t1.10\t1\tflour\tfresh today\t\r\n"));
+            Format(0).ImportFormText(TestDb.TempFile("header\r\n3\tBread\t1.10\t1\tflour\tfresh today\t2024-01-05 08:03\r\n"));
             Assert.Equal("flour", db.GetStr("select Msg from Ingredients where llfcode = 3"));
             Assert.Equal("fresh today", db.GetStr("select caption from SaleMessage where llfcode = 3"));
+            Assert.Equal("2024,01,05 08:03", db.GetStr("select ProducedDate from PLU where PLUNo = 3"));
         }
 
         [Fact]
@@ -114,6 +117,18 @@ namespace ClassLibrary.Tests
             format.OnPosition += (int position, int max, ref bool stop) => { calls++; stop = true; };
             format.ImportFormText(TestDb.TempFile("1,Apple,2.50,1,,,\r\n2,Pear,3.20,1,,,\r\n"));
             Assert.Equal(1, calls);
+            Assert.Equal(1, TestDb.Plu(db).Rows.Count);
+        }
+
+        [Fact]
+        public void AFailedImportKeepsTheOldPlus()
+        {
+            DbClass db = WithFormat();
+            db.PostRows("insert into PLU (PLUNo, name1) values (9, 'Old')");
+            FieldItems format = Format(0);
+            format.OnPosition += (int position, int max, ref bool stop) => { throw new InvalidOperationException("stopped"); };
+            TestDb.ClosingMessageBoxes(() => format.ImportFormText(TestDb.TempFile("header\r\n1\tApple\t2.50\t1\r\n")));
+            Assert.Equal("Old", db.GetStr("select name1 from PLU where PLUNo = 9"));
             Assert.Equal(1, TestDb.Plu(db).Rows.Count);
         }
 

@@ -32,5 +32,16 @@ namespace ClassLibrary.Tests
             File.WriteAllText(file, text);
             return file;
         }
+
+        // Runs code that shows a message box, closing each box it shows.
+        public static void ClosingMessageBoxes(Action action)
+        {
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) => { if (Application.OpenForms.Count > 0) Application.OpenForms[0].Close(); };
+                timer.Start();
+                action();
+            }
+        }
     }
 }

@@ -110,13 +110,12 @@ namespace VELLAVO.Class
                         pluIdx++;
                     }
                     db1.PostRow(tStrSql0);
+                    db1.DataLayer1.CommitTransaction();
                 }
                 catch
                 { 
-                }
-                finally
-                {
-                    db1.DataLayer1.CommitTransaction();
+                    db1.DataLayer1.RollbackTransaction();
+                    return false;
                 }
                 return true;
             }
@@ -683,9 +682,9 @@ namespace VELLAVO.Class
             FImporttxts.OnProgress += this.bm;
             FImporttxts.AddField(0, "id", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "UpCaption", FieldStyleOption.fsoString);
-            FImporttxts.Execute(filename, 0);
-            SaveHotKeyToTxt(filename);
-            return true;
+            bool a = FImporttxts.Execute(filename, 0);
+            bool b = SaveHotKeyToTxt(filename);
+            return a && b;
         }
         //保存热键
         public bool SaveHotKeyToTxt(string filename)
@@ -707,6 +706,7 @@ namespace VELLAVO.Class
                 {
                     lineShift2 = _sr.ReadLine();
                 }
+                string oldfile = File.ReadAllText(filename2);
                 StreamWriter outfile = new StreamWriter(filename2);
                 try
                 {
@@ -736,7 +736,7 @@ namespace VELLAVO.Class
                                 }
                                 else
                                 {
-                                    outfile.WriteLine(lineShift2);
+                                    outfile.Write(oldfile);
                                     return false;//数据已存在
                                 }
                             else
@@ -771,14 +771,12 @@ namespace VELLAVO.Class
                                 outfile.WriteLine(strhotkey[i]);
                                 SaveHotKeyToDb(strhotkey[i]);
                             }
+                            db1.DataLayer1.CommitTransaction();
                         }
                         catch
                         {
                             db1.DataLayer1.RollbackTransaction();
-                        }
-                        finally
-                        {
-                            db1.DataLayer1.CommitTransaction();
+                            return false;
                         }
                     }
                 }
