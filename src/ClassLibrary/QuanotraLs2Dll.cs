@@ -208,7 +208,7 @@ namespace VELLAVO.Class
             string filename);
 
         [DllImport(dllname, CharSet = CharSet.Ansi)]
-        public static extern string _UploadLabelMap(
+        public static extern IntPtr _UploadLabelMap(
             UInt32 handle);
         #endregion
 
@@ -380,7 +380,7 @@ namespace VELLAVO.Class
             string filename);
 
         [DllImport(dllname, CharSet = CharSet.Ansi)]
-        public static extern string _GetStatusInfo(
+        public static extern IntPtr _GetStatusInfo(
             UInt32 handle);
 
         #region "Upload"

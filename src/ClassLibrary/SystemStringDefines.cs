@@ -174,11 +174,11 @@ namespace VELLAVO.Class
 
             AddDefine("openBtn.Text", "打开", "openBtn.Text");
 
-            AddDefine("detectbutton.Text", "打开", "detectbutton.Text");
+            AddDefine("detectbutton.Text", "检测", "detectbutton.Text");
 
-            AddDefine("SaveAsBtn.Text", "打开", "SaveAsBtn.Text");
+            AddDefine("SaveAsBtn.Text", "另存为", "SaveAsBtn.Text");
 
-            AddDefine("settingbtn.Text", "打开", "settingbtn.Text");
+            AddDefine("settingbtn.Text", "设置", "settingbtn.Text");
 
             AddDefine("searchentrylbl1.Text", "搜索", "searchentrylbl1.Text");
 

@@ -57,6 +57,7 @@ namespace VELLAVO.Class
                 else
                     logfilename = GetLogPath();
 
+                Closefs();
                 fs = new FileStream(logfilename, FileMode.OpenOrCreate);
                 sw = new StreamWriter(fs);
 
@@ -123,6 +124,7 @@ namespace VELLAVO.Class
         public void Closefs()
         {
             if (m_ok) fs.Close();
+            m_ok = false;
         }
         #endregion
     }

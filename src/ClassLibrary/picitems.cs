@@ -474,7 +474,7 @@ public class Nutritionitem
       //数值原样写入，其它内容按字符串写入
       private static string NumericSqlValue(String value)
       {
-          if (String.IsNullOrWhiteSpace(value)) return value;
+          if (String.IsNullOrWhiteSpace(value)) return "NULL";
           decimal d;
           string v = value.Trim();
           if (decimal.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
@@ -553,31 +553,27 @@ public class Nutritionitem
         StreamReader textstream = new StreamReader(filename, Encoding.Default);
         try
         {
-	        db1.DeleteRows("delete from "+ tablename.ToString());
-	
 	        db1.DataLayer1.BeginTransaction();
+	        db1.PostRow("delete from "+ tablename.ToString());
 	        int i = 0;
 	        while ((sl = textstream.ReadLine()) != null)
 	        {
                 if (sl == "") continue;
                 String sql = EngenderInsertSqlText(sl); 
-	            if (i > datacount && datacount >0) break;
-                try
-                {
+	            if (i >= datacount && datacount >0) break;
 	                db1.PostRow(sql);
-                }
-                catch { }
 	                i++;
                     PrintOnProgress(i, 0);
 	        }
-
+            db1.DataLayer1.CommitTransaction();
         }
         catch
         {
+            db1.DataLayer1.RollbackTransaction();
+            return false;
         }
         finally
         {
-            db1.DataLayer1.CommitTransaction();
             textstream.Close();        
         }
 	
@@ -598,7 +594,7 @@ public class Nutritionitem
               {
                   if (sl == "") break;
                   String sql = EngenderUpdateSqlText(sl);
-                  if (i > datacount && datacount > 0) break;
+                  if (i >= datacount && datacount > 0) break;
                   db1.PostRow(sql);
                   i++;
                   PrintOnProgress(i, 0);
@@ -616,16 +612,16 @@ public class Nutritionitem
                String sql = EngenderUpdateSqlText(sl);
                db1.PostRow(sql);                       
           }
-        
+          db1.DataLayer1.CommitTransaction();
 
       }
       catch
       {
           db1.DataLayer1.RollbackTransaction();
+          return false;
       }
       finally
       {
-          db1.DataLayer1.CommitTransaction();
           textstream.Close();
       }
 
@@ -658,14 +654,15 @@ public class Nutritionitem
                      db1.PostRow(sql);
                  }
              }
+             db1.DataLayer1.CommitTransaction();
          }
          catch
          {
              db1.DataLayer1.RollbackTransaction();
+             return false;
          }
          finally
          {
-             db1.DataLayer1.CommitTransaction();
              textstream.Close();
          }
 
@@ -680,6 +677,7 @@ public class Nutritionitem
              Int32 i = 0;
              String sl = "";
              String sql = "";
+             db1.DataLayer1.BeginTransaction();
              while ((sl = textstream.ReadLine()) != null)
              {
                  if (sl == "") break;
@@ -690,14 +688,15 @@ public class Nutritionitem
                  i++;
                  PrintOnProgress(i, 0);
              }
+             db1.DataLayer1.CommitTransaction();
          }
          catch
          {
              db1.DataLayer1.RollbackTransaction();
+             return false;
          }
          finally
          {
-             db1.DataLayer1.CommitTransaction();
              textstream.Close();
          }
 

@@ -121,6 +121,7 @@ namespace VELLAVO.Class
             item.DefaultIndex = defindex;
             item.Option = option;
             item.Length = length;
+            item.Check = check;
             item.AddDisplay(strs);
             base.Add(item);
         }
@@ -147,12 +148,12 @@ namespace VELLAVO.Class
             }
         }
 
-        public void Save()
+        public bool Save()
         {
-            db1.PostRow("delete from Systemflag");
             try
             {
                 db1.DataLayer1.BeginTransaction();
+                db1.PostRow("delete from Systemflag");
                 for (int i = 0; i < this.Count; i++)
                 {
                     SystemflagItem item = this[i];
@@ -164,15 +165,14 @@ namespace VELLAVO.Class
                         item.Length.ToString() + ")";
                     db1.PostRow(s);
                 }
+                db1.DataLayer1.CommitTransaction();
             }
             catch
             {
                 db1.DataLayer1.RollbackTransaction();
+                return false;
             }
-            finally
-            {
-                db1.DataLayer1.CommitTransaction();
-            }
+            return true;
         }
         public SystemflagItems():base()
         {

@@ -233,10 +233,11 @@ static void info(device *d, char *s, size_t size)
     snprintf(s, size, "%s,Scale %s,1.00,0,%s,0", d->machineid, d->machineid, d->mode == 0 ? d->host : d->commname);
 }
 
-/* "machine id,name,software version,country type,address,keyboard type", allocated for the caller to free. */
+/* "machine id,name,software version,country type,address,keyboard type", in the library's own buffer,
+ * kept until the next call. */
 char *_GetStatusInfo(uint32_t h)
 {
-    char *s = malloc(512);
+    static char s[512];
     device *d = dev(h);
     if (d) info(d, s, 512);
     else s[0] = 0;
@@ -334,10 +335,12 @@ static int imagedir(uint32_t h, const char *dirname, int down)
 int _DownloadImageDir(uint32_t h, const char *dirname) { return imagedir(h, dirname, 1); }
 int _UploadImageDir(uint32_t h, const char *dirname) { return imagedir(h, dirname, 0); }
 
-/* The label maps kept, as their indexes separated by commas, allocated for the caller to free. */
+/* The label maps kept, as their indexes separated by commas, in the library's own buffer, kept until the next call. */
 char *_UploadLabelMap(uint32_t h)
 {
-    char *s = calloc(1, 4096), dir[MAXPATH];
+    static char s[4096];
+    char dir[MAXPATH];
+    s[0] = 0;
     device *d = dev(h);
     struct dirent *e;
     if (!d) return s;

@@ -39,6 +39,13 @@ namespace ClassLibrary.Tests
             Assert.Equal(5, loaded.Find(f => f.Id == 1).ItemValue);
             Assert.Equal(2, loaded.Find(f => f.Id == 9).ItemValue);
             Assert.Equal(1, loaded.Find(f => f.Id == 3).ItemValue); // a stored 0 gives the flag its default
+
+            // A save the database refuses keeps the flags stored before.
+            db.PostRows("create trigger refuse before insert on Systemflag when new.id = 29 begin select raise(abort, 'refused'); end");
+            flags.Find(f => f.Id == 9).ItemValue = 1;
+            Assert.False(flags.Save());
+            Assert.Equal(flags.Count, db.ReadRows("select * from Systemflag"));
+            Assert.Equal("2", db.GetStr("select itemvalue from Systemflag where adr = 12"));
         }
 
         [Fact]
@@ -179,6 +186,10 @@ namespace ClassLibrary.Tests
             Assert.Contains(":hello", text);
             Assert.Contains(": 1 ab", text);
             Assert.Contains(":frame 01 AB \r\n", text);
+
+            // A closed log opens a new file for its next line.
+            log.addLog("again");
+            log.Closefs();
         }
 
         [Fact]

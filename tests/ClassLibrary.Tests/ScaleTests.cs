@@ -192,7 +192,8 @@ namespace ClassLibrary.Tests
             {
                 string file = package.ExecuteUpFile(upload.Key);
                 Assert.True(upload.Value(file), upload.Key.ToString());
-                Assert.True(package.RestoreDb(upload.Key, file), upload.Key.ToString());
+                // The scale gives back the one column LP1_ScalePackage sent; a scale type needs three, so it is refused.
+                Assert.True(package.RestoreDb(upload.Key, file) == (upload.Key != tcmdname.U_UploadScale), upload.Key.ToString());
                 sync.AddItem(upload.Key, file);
             }
             db.PostRows("delete from Discount; delete from DepartMent; delete from Taretbl; delete from Traceability; update Systemflag set itemvalue = 0; update TextMsgMaintbl set HeadMsg = ''");
@@ -274,6 +275,28 @@ namespace ClassLibrary.Tests
             Assert.False(File.Exists(file));
             Assert.False(scale.DownloadDiscount(file));
             Assert.Equal("", new PackageData().ExecuteDownFile(tcmdname.downHotkey, null));
+        }
+
+        // A kind taken back replaces what is stored only when all its lines are taken.
+        [Fact]
+        public void TakingBackAKindIsAllOrNothing()
+        {
+            DbClass db = TestDb.Fresh();
+            db.PostRows("insert into Taretbl (TareNo, name) values (1, 'Box'); update TextMsgMaintbl set HeadMsg = 'Old';"
+                + "insert into Systemflag (id, adr, itemvalue) values (1, 7, 3), (2, 8, 4)");
+            PackageData package = new PackageData();
+            Assert.False(package.RestoreDb(tcmdname.U_UploadTaretbl, TestDb.TempFile("Bag\t0\t0\t0.1\r\nCup\r\n")));
+            Assert.False(package.RestoreDb(tcmdname.U_UploadTextmessage, TestDb.TempFile("1\tNew\r\nbroken\r\n")));
+            Assert.False(package.RestoreDb(tcmdname.U_UploadSystem, TestDb.TempFile("7\t5\r\n8\r\n")));
+            Assert.Equal(1, db.ReadRows("select * from Taretbl where name = 'Box'"));
+            Assert.Equal(8, db.ReadRows("select * from TextMsgMaintbl where HeadMsg = 'Old'"));
+            Assert.Equal("3", db.GetStr("select itemvalue from Systemflag where adr = 7"));
+
+            // An empty number is stored as no value; departments stop at 99.
+            Assert.True(package.RestoreDb(tcmdname.U_UploadTaretbl, TestDb.TempFile("Bag\t\t0\t0.1\r\n")));
+            Assert.Equal("Bag", db.GetStr("select name from Taretbl"));
+            Assert.True(package.RestoreDb(tcmdname.U_UploadDepartment, TestDb.TempFile(string.Join("\r\n", System.Linq.Enumerable.Range(1, 100)))));
+            Assert.Equal(99, db.ReadRows("select * from DepartMent"));
         }
 
         [Fact]

@@ -395,7 +395,7 @@ namespace VELLAVO.Class
         public string UploadLabelMap()
         {
             status = devicestatusoption.dtoUseing;
-            return QuanotraLs2Dll._UploadLabelMap(ihandle);
+            return System.Runtime.InteropServices.Marshal.PtrToStringAnsi(QuanotraLs2Dll._UploadLabelMap(ihandle));
         }
 
         public bool DownloadAdvertising(string filename)
@@ -587,7 +587,7 @@ namespace VELLAVO.Class
             status = devicestatusoption.dtoUseing;
             if (QuanotraLs2Dll._Connection(ihandle))
             {
-                string statusinfo = QuanotraLs2Dll._GetStatusInfo(ihandle);
+                string statusinfo = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(QuanotraLs2Dll._GetStatusInfo(ihandle));
                 string[] s;
                 s = statusinfo.Split(',');
                 int temperpos = 0;
