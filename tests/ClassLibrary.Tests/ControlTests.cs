@@ -149,7 +149,8 @@ namespace ClassLibrary.Tests
         [Fact]
         public void DragSelectsTheKeysItCrosses()
         {
-            PanelLayout panel = new PanelLayout { RowsCount = 2, ColumnsCount = 3 };
+            // Keys are placed in the control's own coordinates, wherever the control stands.
+            PanelLayout panel = new PanelLayout { Location = new Point(40, 20), RowsCount = 2, ColumnsCount = 3 };
             Drag(panel, 10, 10, 60, 10);
             Assert.Equal(2, panel.SelectedButtons.Count);
             Assert.True(panel.Buttons[1].Selected);
@@ -210,6 +211,7 @@ namespace ClassLibrary.Tests
             grid.Columns[1].Width = 170;
             Pub.SaveGridConfig(grid, "plu.grid");
             grid.Columns[1].Width = 20;
+            grid.Columns.Remove("hidden");
             Pub.LoadGridConfig(grid, "plu.grid");
             Assert.Equal(170, grid.Columns[1].Width);
 
@@ -220,6 +222,11 @@ namespace ClassLibrary.Tests
             Assert.True(Pub.SaveText(xls, grid));
             Assert.Equal(new[] { "PLUNo\tname1", "1\tApple", "2\tPear" }, File.ReadAllLines(xls.Replace(".xls", ".txt")));
             Assert.Equal("PLUNo\tname1", File.ReadAllLines(xls)[0]);
+            // An empty cell is written empty; the row for a new entry is left out.
+            grid.AllowUserToAddRows = true;
+            grid.Rows[1].Cells[1].Value = null;
+            Assert.True(Pub.SaveText(txt, grid));
+            Assert.Equal(new[] { "1\tApple", "2\t" }, File.ReadAllLines(txt));
 
             DbClass db = TestDb.Fresh();
             db.PostRows("create table Flags (no INTEGER, on_ BOOLEAN); insert into Flags values (1, 1), (2, 0)");

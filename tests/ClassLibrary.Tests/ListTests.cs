@@ -79,12 +79,13 @@ namespace ClassLibrary.Tests
         {
             string ini = Application.StartupPath + "/ini/label.ini";
             string shipped = File.ReadAllText(ini);
-            File.WriteAllText(ini, shipped.Replace("Weight1=1", "Weight1=0"));
+            File.WriteAllText(ini, shipped.Replace("Weight1=1", "Weight1=0").Replace("Weight3=1", ""));
             try
             {
                 Element element = new Element();
                 Assert.Null(element.IndexOf(2002));
                 Assert.NotNull(element.IndexOf(2003));
+                Assert.Null(element.IndexOf(2004)); // as does a missing switch
             }
             finally
             {
@@ -199,6 +200,7 @@ namespace ClassLibrary.Tests
             Assert.Equal("''", Pub.QuotedStr(null));
             Assert.Equal("a\r\nb\r\nc", Pub.converttostringrn("a, b ,c"));
             Assert.Equal("a\r\nb\r\nc", Pub.converttostringrntt("a#13b#13c"));
+            Assert.Equal("a\r\n", Pub.converttostringrntt("a#"));
             Assert.Equal("a,b", Pub.converttostringdot("a \n b"));
             Assert.Equal("a#13b", Pub.converttostringenter("a\nb"));
             Assert.True(Pub.IsNum("1.5"));

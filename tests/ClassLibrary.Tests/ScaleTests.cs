@@ -242,6 +242,8 @@ namespace ClassLibrary.Tests
             string picture = Application.StartupPath + "/picture/data/logo";
             Assert.StartsWith("7", File.ReadAllText(picture));
             Assert.True(new FileInfo(picture + ".gz").Length > 0);
+            Assert.Equal(devicestatusoption.dtoOK, scale.Status);
+            Assert.Equal(new FileInfo(picture + ".gz").Length, scale.Max);
         }
 
         [Fact]
@@ -304,12 +306,20 @@ namespace ClassLibrary.Tests
         {
             DbClass db = TestDb.Fresh();
             SyncItems sync = new SyncItems();
+            int progress = 0;
+            sync.OnProgress = (sender, position, max) => progress++;
             sync.AddItem(tcmdname.U_UploadDepartment, TestDb.TempFile("Fruit\n"));
             sync.AddItem(tcmdname.U_UploadDepartment, TestDb.TempFile("Meat\nFish\n"));
+            sync.AddItem(tcmdname.U_UploadDepartment, TempPath());
+            SyncItem taken = sync[1], missing = sync[2];
             Sync(sync);
             DataTable dt = db.ReadRows(new DataTable(), "select DepartmentName from DepartMent order by DeptNo");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal("Fish", dt.Rows[1][0]);
+            // One progress call a line; each item keeps its outcome, a file that is not there a failure.
+            Assert.Equal(3, progress);
+            Assert.Equal((int)devicestatusoption.dtoOK, taken.Status);
+            Assert.Equal((int)devicestatusoption.dtoFail, missing.Status);
         }
     }
 }

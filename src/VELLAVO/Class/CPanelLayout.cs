@@ -60,7 +60,11 @@ namespace VELLAVO.Class
             get { return buttonWidth; }
             set
             {
+                if (buttonWidth == value) return;
+
                 buttonWidth = value;
+                RefreshButtons();
+                this.Invalidate();
             }
         }
 
@@ -70,7 +74,11 @@ namespace VELLAVO.Class
         {
             set
             {
+                if (buttonHeight == value) return;
+
                 buttonHeight = value;
+                RefreshButtons();
+                this.Invalidate();
             }
         }
 
@@ -84,6 +92,7 @@ namespace VELLAVO.Class
                 if (width == value) return;
 
                 width = value;
+                base.Width = value;
                 RefreshButtons();
                 this.Invalidate();
             }
@@ -99,6 +108,7 @@ namespace VELLAVO.Class
                 if (height == value) return;
 
                 height = value;
+                base.Height = value;
                 RefreshButtons();
                 this.Invalidate();
             }
@@ -192,8 +202,8 @@ namespace VELLAVO.Class
                 {
                     ButtonLayout btn = new ButtonLayout();
                     btn.Bounds = new Rectangle(
-                        this.Left + (buttonBounds.Width + offset) * c,
-                        this.Top + (buttonBounds.Height + offset) * r,
+                        (buttonBounds.Width + offset) * c,
+                        (buttonBounds.Height + offset) * r,
                         buttonBounds.Width,
                         buttonBounds.Height
                         );
@@ -229,6 +239,8 @@ namespace VELLAVO.Class
             int res = GetDeviceCaps(desktop, HORZRES);
             int size = GetDeviceCaps(desktop, HORZSIZE);
             g.ReleaseHdc(desktop);
+            g.Dispose();
+            dummy.Dispose();
             return ((double)res / (double)size) * length + .5;
         }
         public void Preprint(Graphics e, double SheetL, double SheetT, double SheetW, double SheetH, double Iconleft, double Icontop, double Iconheight, double Iconwidth, int pageIndex, bool Scale224Key = true)
@@ -374,6 +386,8 @@ namespace VELLAVO.Class
             {
                 StartPoint = e.Location;
                 EndPoint = e.Location;
+                RefreshButtonStatus();
+                this.Invalidate();
             }
         }
 
@@ -704,6 +718,7 @@ namespace VELLAVO.Class
 
                 Pen mypen = new Pen(Color.Black, 1);
                 graphics.DrawLine(mypen, pleft, pright);
+                mypen.Dispose();
 
                 graphics.DrawString(upcaption, upfont, u_fontcolor, Urect, sf);
                 graphics.DrawString(downcaption, downfont, d_fontcolor, Drect, sf);
@@ -721,8 +736,9 @@ namespace VELLAVO.Class
 
                 if (backBmp != "" && System.IO.File.Exists(backBmp))
                 {
-                    Bitmap fire = new Bitmap(System.Drawing.Image.FromFile(backBmp));
-                    graphics.DrawImage(fire, rectangle);
+                    using (System.Drawing.Image image = System.Drawing.Image.FromFile(backBmp))
+                    using (Bitmap fire = new Bitmap(image))
+                        graphics.DrawImage(fire, rectangle);
                 }
                 else
                 {
@@ -734,6 +750,7 @@ namespace VELLAVO.Class
             {
                 graphics.DrawRectangle(Pens.Goldenrod, rects);
             }
+            b_up.Dispose(); b_down.Dispose(); u_fontcolor.Dispose(); d_fontcolor.Dispose(); sf.Dispose();
         }
         public void Paint(Graphics graphics)
         {
@@ -769,6 +786,7 @@ namespace VELLAVO.Class
 
                 Pen mypen = new Pen(Color.DarkOrange, 1);
                 graphics.DrawLine(mypen, pleft, pright);
+                mypen.Dispose();
 
                 graphics.DrawString(upcaption, upfont, u_fontcolor, Urect, sf);
                 graphics.DrawString(downcaption, downfont, d_fontcolor, Drect, sf);
@@ -786,8 +804,8 @@ namespace VELLAVO.Class
 
                 if (backBmp != "" && System.IO.File.Exists(backBmp))
                 {
-                    Bitmap fire = new Bitmap(backBmp);
-                    graphics.DrawImage(fire, rectangle);
+                    using (Bitmap fire = new Bitmap(backBmp))
+                        graphics.DrawImage(fire, rectangle);
                 }
                 else
                 {
@@ -796,6 +814,7 @@ namespace VELLAVO.Class
             }
 
             graphics.DrawRectangle(Pens.Goldenrod, rectangle);
+            b_up.Dispose(); b_down.Dispose(); u_fontcolor.Dispose(); d_fontcolor.Dispose(); sf.Dispose();
         }
 
     }

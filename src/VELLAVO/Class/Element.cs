@@ -140,66 +140,66 @@ namespace VELLAVO.Class
             ei = this.Add(ElementLabelType.eltBarcode, "Code", 4, 0); //添加标签
             it = ei.Add(1000, 0, 0, "", "", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL, false);
 
-            int showIt = Convert.ToInt32(f.IniReadValue("Barcode","Barcode0", ""));
+            int showIt = Convert.ToInt32(f.IniReadValue("Barcode","Barcode0", "0"));
             if (showIt == 1)
             { //如果 配置文件中显示 则添加标签中的内容
                 it = ei.Add(1001, 1, 1, "Barcode(1)", "201001100090000", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
             
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode1", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1002, 1, 2, "Barcode(2)", "201001100090000", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
             
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode2", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1003, 1, 3, "PCode", "AS11332652", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
             
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode3", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode3", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1004, 1, 4, "LFCode", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
             
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode4", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode4", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1005, 1, 5, "Code", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
            
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode5", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode5", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1010, 1, 10, "SaleMessage", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode6", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode6", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1009, 1, 9, "Ingredients", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
             
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode7", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode7", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1013, 1, 13, "NOTE3", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode8", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode8", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1014, 1, 14, "NOTE4", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50, LabelDataOption.ldoNULL);
             }
 
-            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode9", ""));
+            showIt = Convert.ToInt32(f.IniReadValue("Barcode", "Barcode9", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(1017, 1, 17, "Advertisement", "123456", 0, ppbar1.IndexOf(ElementLabelType.eltBarcode), true, 233, 50);
@@ -208,31 +208,31 @@ namespace VELLAVO.Class
             ei = this.Add(ElementLabelType.eltWeight, "Weight", 4, 0); //重量
             inifiles f1 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini"); //读取配置文件
 
-            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight0", ""));
+            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(2001, 2, 1, "Weight", "9999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight1", ""));
+            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(2002, 2, 2, "Tare", "9999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight2", ""));
+            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(2003, 2, 3, "Ice content", "9999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight3", ""));
+            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight3", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(2004, 2, 4, "Ice content Net weight", "9999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight4", ""));
+            showIt = Convert.ToInt32(f1.IniReadValue("Weight", "Weight4", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(2005, 2, 5, "Gross Weight", "9999999.999kg", 0, ppbar1.IndexOf(ElementLabelType.eltWeight), true, 50, 30);
@@ -243,25 +243,25 @@ namespace VELLAVO.Class
             ei = this.Add(ElementLabelType.eltPrice, "Price", 4, 0); //价格
             inifiles f2 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini"); //读取配置文件
 
-            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price0", ""));
+            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(3001, 3, 1, "Price", "9999999.99/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price1", ""));
+            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(3002, 3, 2, "Total price", "9999999.99", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price2", ""));
+            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(3003, 3, 3, "Non-discout price", "9999999.99/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
             }
             
-            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price3", ""));
+            showIt = Convert.ToInt32(f2.IniReadValue("Price", "Price3", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(3004, 3, 4, "Total non-discout price", "9999999.99/kg", 0, ppbar1.IndexOf(ElementLabelType.eltPrice), true, 50, 30);
@@ -273,37 +273,37 @@ namespace VELLAVO.Class
 
             inifiles f3 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini"); //读取配置文件
 
-            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date0", ""));
+            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(4001, 4, 1, "Produce date", "2012-06-12", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date2", ""));
+            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(4003, 4, 3, "Package date", "2012-06-12", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date3", ""));
+            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date3", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(4004, 4, 4, "Antistaling agent date", "2012-06-12", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date4", ""));
+            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date4", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(4005, 4, 5, "Term of validity)", "2012-06-12", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date1", ""));
+            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(4002, 4, 2, "Sale date", "2012-06-12", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date5", ""));
+            showIt = Convert.ToInt32(f3.IniReadValue("Date", "Date5", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(4006, 4, 6, "Current date", "2012-06-12", 0, ppbar1.IndexOf(ElementLabelType.eltDate), true, 50, 30);
@@ -315,37 +315,37 @@ namespace VELLAVO.Class
 
             inifiles f4 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini"); //读取配置文件
 
-            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time0", ""));
+            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(5001, 5, 1, "Produce time", "0 0  :  0 0", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time2", ""));
+            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(5003, 5, 3, "Package time", "0 0  :  0 0", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30);
             }
             
-            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time3", ""));
+            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time3", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(5004, 5, 4, "Antistaling agent time", "0 0  :  0 0", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time4", ""));
+            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time4", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(5005, 5, 5, "Quality time", "0 0  :  0 0", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time1", ""));
+            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(5002, 5, 2, "Sale time", "0 0  :  0 0", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time5", ""));
+            showIt = Convert.ToInt32(f4.IniReadValue("Time", "Time5", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(5006, 5, 6, "Current time", "0 0  :  0 0", 0, ppbar1.IndexOf(ElementLabelType.eltTime), true, 50, 30);
@@ -356,19 +356,19 @@ namespace VELLAVO.Class
             ei = this.Add(ElementLabelType.eltNumber, "Number", 5, 0); //数字
             inifiles f11 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini"); //读取配置文件
 
-            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number0", ""));
+            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(6001, 6, 1, "Antistaling agent day", "5/Day", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number1", ""));
+            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(6002, 6, 2, "Quality day", "5/Day", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number2", ""));
+            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(6003, 6, 3, "Label No.", "1", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true, 50, 30);
@@ -376,14 +376,14 @@ namespace VELLAVO.Class
 
             if (Pub.CurrentlyLanguageId == 0)
             {
-                showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number3", ""));
+                showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number3", "0"));
                 if (showIt == 1)
                 {
                     it = ei.Add(6004, 6, 4, "Online sell status", "1", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true, 50, 30);
                 }
             }
 
-            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number4", ""));
+            showIt = Convert.ToInt32(f11.IniReadValue("Number", "Number4", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(6005, 6, 5, "Department", "1", 0, ppbar1.IndexOf(ElementLabelType.eltNumber), true, 50, 30);
@@ -392,84 +392,84 @@ namespace VELLAVO.Class
             ei = this.Add(ElementLabelType.eltText, "Text", 6, 0); //文本 名称
             inifiles f22 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini"); //读取配置文件
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text0", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7001, 7, 1, "Name(1)", "Apple01", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text1", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7002, 7, 2, "Name(2)", "Apple02", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text2", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7003, 7, 3, "Name(3)", "Apple03", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text3", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text3", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7004, 7, 4, "Sale message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text4", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text4", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7005, 7, 5, "Material message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text5", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text5", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7039, 7, 42, "Nutrition information"," Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text6", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text6", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7043, 7, 46, "NOTE4", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text7", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text7", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7006, 7, 4, "Sale message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text8", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text8", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7007, 7, 5, "Material message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text9", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text9", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7032, 7, 39, "Advertisement", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text10", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text10", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7022, 7, 22, "Head message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text11", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text11", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7023, 7, 23, "Tail message", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text12", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text12", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7024, 7, 24, "Country of origin", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text13", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text13", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7041, 7, 44, "Message 1", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text14", ""));
+            showIt = Convert.ToInt32(f22.IniReadValue("Text", "Text14", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(7042, 7, 45, "Message 2", "Text", 0, ppbar1.IndexOf(ElementLabelType.eltText), true, 50, 30);
@@ -485,7 +485,7 @@ namespace VELLAVO.Class
             //营养信息
             ei = this.Add(ElementLabelType.eltNutrition, "Nutrition", 7, 0);
             inifiles f17 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini"); //读取配置文件
-            showIt = Convert.ToInt32(f17.IniReadValue("Nutrition", "Nutrition0", ""));
+            showIt = Convert.ToInt32(f17.IniReadValue("Nutrition", "Nutrition0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(9001, 10, 1, "Nutritional", "ABC", 0, ppbar1.IndexOf(ElementLabelType.eltNutrition), true, 50, 30);
@@ -600,31 +600,31 @@ namespace VELLAVO.Class
             //条形码文本
             ei = this.Add(ElementLabelType.eltTextCode, "TextCode", 6, 0);
             inifiles f19 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");//读取配置文件
-            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode0", ""));
+            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode0", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(9101, 9, 1, "LFCode", "100100", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode1", ""));
+            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(9102, 9, 2, "Code", "100100", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode2", ""));
+            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode2", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(9106, 9, 6, "BarCode1", "1001000000000", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode3", ""));
+            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode3", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(9107, 9, 7, "BarCode2", "1001000000000", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
             }
 
-            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode4", ""));
+            showIt = Convert.ToInt32(f19.IniReadValue("TextCode", "TextCode4", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(9103, 9, 3, "PCode", "100100", 0, ppbar1.IndexOf(ElementLabelType.eltTextCode), true, 50, 30);
@@ -633,7 +633,7 @@ namespace VELLAVO.Class
             //机器信息
             ei = this.Add(ElementLabelType.eltHardwareInfo, "hardware info", 6, 0);
             inifiles f20 = new inifiles(System.Windows.Forms.Application.StartupPath + "\\ini\\label.ini");//读取配置文件
-            showIt = Convert.ToInt32(f20.IniReadValue("hardware info", "hardware info1", ""));
+            showIt = Convert.ToInt32(f20.IniReadValue("hardware info", "hardware info1", "0"));
             if (showIt == 1)
             {
                 it = ei.Add(9203, 11, 3, "机器号", "12345678", 0, ppbar1.IndexOf(ElementLabelType.eltHardwareInfo), true, 50, 30);

@@ -92,7 +92,7 @@ namespace VELLAVO.Class
                     while ((s = s1.ReadLine()) != null)
                     {
                         string[] f = s.Split(',');
-                        g.Columns[f[0].ToString()].Width = Convert.ToInt32(f[1].ToString());
+                        if (g.Columns.Contains(f[0])) g.Columns[f[0].ToString()].Width = Convert.ToInt32(f[1].ToString());
                     }
                 }
             }
@@ -214,7 +214,7 @@ namespace VELLAVO.Class
             for (int i = 0; i < strArray.Count(); i++)
             {
                 if (i > 0)
-                    tmp1 += strArray[i].Substring(2, strArray[i].Length - 2).ToString().Trim();
+                    tmp1 += strArray[i].Substring(Math.Min(2, strArray[i].Length)).ToString().Trim();
                 else
                     tmp1 += strArray[i].ToString().Trim();
                 if (i < strArray.Count() - 1)
@@ -413,11 +413,12 @@ namespace VELLAVO.Class
                     }
                     for (int i = 0; i < grid.RowCount; i++)
                     {
+                        if (grid.Rows[i].IsNewRow) continue;
                         stmp = "";
                         for (int j = 0; j < grid.ColumnCount; j++)
                         {
                             if (grid.Columns[j].Visible)
-                                stmp += grid.Rows[i].Cells[j].Value.ToString() + (char)9;
+                                stmp += Convert.ToString(grid.Rows[i].Cells[j].Value) + (char)9;
                         }
                         if (stmp.Length > 0) stmp = stmp.Substring(0, stmp.Length - 1);
                         file.WriteLine(stmp);

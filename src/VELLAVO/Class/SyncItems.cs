@@ -54,12 +54,19 @@ namespace VELLAVO.Class
                 packagedata1.OnProgress += OnProgress;
                 if (packagedata1.RestoreDb(item.Command, item.Transactfile))
                 {
+                    item.Status = (int)devicestatusoption.dtoOK;
                     return true;
                 }
             }
-            catch
+            catch (Exception ex)
             { 
+                log3.addLog(item.Command + " " + item.Transactfile + ": " + ex.Message);
             }
+            finally
+            {
+                packagedata1.OnProgress -= OnProgress;
+            }
+            item.Status = (int)devicestatusoption.dtoFail;
             return false ;
         }
 
@@ -71,7 +78,7 @@ namespace VELLAVO.Class
         public void AddItem(QuanotraLs2Dll.tcmdname cmd,string file)
         { 
             SyncItem item=new SyncItem(cmd,file);
-            this.Add(item); 
+            lock (this) this.Add(item); 
         }
         public void Execute()
         { 
@@ -82,7 +89,7 @@ namespace VELLAVO.Class
                 {
                     if (terminate) break;
                     Synchronizationdata(this[0]);
-                    this.Remove(this[0]);
+                    lock (this) this.Remove(this[0]);
                     Thread.Sleep(100);
                 }
                 if (this.Count==0)

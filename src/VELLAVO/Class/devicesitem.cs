@@ -254,6 +254,7 @@ namespace VELLAVO.Class
                     Bitmap bitmap = new Bitmap(filename);
                     string strWidth = bitmap.Width.ToString();
                     string strHeight = bitmap.Height.ToString();
+                    bitmap.Dispose();
 
                     byte[] bytId = Encoding.Default.GetBytes(picid);
                     strContent = strContent + Encoding.Default.GetString(bytId, 0, bytId.Length);
@@ -325,7 +326,8 @@ namespace VELLAVO.Class
                                 {
                                     filename = fileToCompress.FullName + ".gz";
                                     originalFileStream.CopyTo(compressionStream);
-                                    return true;
+                                    compressionStream.Close();
+                                    return Download(cmd, filename);
                                 }
                             }
                         }
@@ -589,8 +591,9 @@ namespace VELLAVO.Class
             {
                 string statusinfo = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(QuanotraLs2Dll._GetStatusInfo(ihandle));
                 string[] s;
-                s = statusinfo.Split(',');
+                s = (statusinfo + ",,,,,").Split(',');
                 int temperpos = 0;
+                int countrytype = 0;
                 try
                 {
                     temperpos = Convert.ToInt32(s[5], 10);
@@ -599,7 +602,15 @@ namespace VELLAVO.Class
                 {
                     temperpos = 0;
                 }
-                deviceinfo.Machineexecute(s[0], s[1], s[2], Convert.ToInt32(s[3], 10), s[4], Convert.ToInt32(s[5], 10), temperpos, deviceoption.doUDP, "");
+                try
+                {
+                    countrytype = Convert.ToInt32(s[3], 10);
+                }
+                catch
+                {
+                    countrytype = 0;
+                }
+                deviceinfo.Machineexecute(s[0], s[1], s[2], countrytype, s[4], temperpos, temperpos, deviceoption.doUDP, "");
 
                 return true;
             }
