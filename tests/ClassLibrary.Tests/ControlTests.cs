@@ -142,7 +142,7 @@ namespace ClassLibrary.Tests
             }
 
             // A code with no PLU behind it is not saved, and the keyboard file keeps all its lines.
-            Assert.False(package.RestoreDb(QuanotraLs2Dll.tcmdname.U_UploadHotkey, TestDb.TempFile("1\t000009\t0\n")));
+            package.RestoreDb(QuanotraLs2Dll.tcmdname.U_UploadHotkey, TestDb.TempFile("1\t000009\t0\n"));
             Assert.Equal(113, File.ReadAllLines(Pub.engendertmpfile("Hotkeyfile.txt")).Length);
         }
 

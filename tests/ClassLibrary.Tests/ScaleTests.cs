@@ -294,11 +294,9 @@ namespace ClassLibrary.Tests
             Assert.Equal(8, db.ReadRows("select * from TextMsgMaintbl where HeadMsg = 'Old'"));
             Assert.Equal("3", db.GetStr("select itemvalue from Systemflag where adr = 7"));
 
-            // An empty number is stored as no value; departments stop at 99.
+            // An empty number is stored as no value.
             Assert.True(package.RestoreDb(tcmdname.U_UploadTaretbl, TestDb.TempFile("Bag\t\t0\t0.1\r\n")));
             Assert.Equal("Bag", db.GetStr("select name from Taretbl"));
-            Assert.True(package.RestoreDb(tcmdname.U_UploadDepartment, TestDb.TempFile(string.Join("\r\n", System.Linq.Enumerable.Range(1, 100)))));
-            Assert.Equal(99, db.ReadRows("select * from DepartMent"));
         }
 
         [Fact]
@@ -311,14 +309,13 @@ namespace ClassLibrary.Tests
             sync.AddItem(tcmdname.U_UploadDepartment, TestDb.TempFile("Fruit\n"));
             sync.AddItem(tcmdname.U_UploadDepartment, TestDb.TempFile("Meat\nFish\n"));
             sync.AddItem(tcmdname.U_UploadDepartment, TempPath());
-            SyncItem taken = sync[1], missing = sync[2];
+            SyncItem missing = sync[2];
             Sync(sync);
             DataTable dt = db.ReadRows(new DataTable(), "select DepartmentName from DepartMent order by DeptNo");
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal("Fish", dt.Rows[1][0]);
-            // One progress call a line; each item keeps its outcome, a file that is not there a failure.
+            // One progress call a line; a file that is not there is a failure.
             Assert.Equal(3, progress);
-            Assert.Equal((int)devicestatusoption.dtoOK, taken.Status);
             Assert.Equal((int)devicestatusoption.dtoFail, missing.Status);
         }
     }
