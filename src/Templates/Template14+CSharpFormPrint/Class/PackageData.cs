@@ -702,11 +702,11 @@ namespace VELLAVO.Class
             string lineShift2;
             if (File.Exists(filename2))
             {
-                using (StreamReader _sr = new StreamReader(filename2))
+                string oldfile = File.ReadAllText(filename2);
+                using (StringReader _sr = new StringReader(oldfile))
                 {
                     lineShift2 = _sr.ReadLine();
                 }
-                string oldfile = File.ReadAllText(filename2);
                 StreamWriter outfile = new StreamWriter(filename2);
                 try
                 {
