@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel is a host program, not rebuilt here): the
-// members FieldItem.cs calls; it reads no file.
+// members FieldItems.cs calls; it reads no file.
 namespace Microsoft.Office.Interop.Excel
 {
     public class Application
