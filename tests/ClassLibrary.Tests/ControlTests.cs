@@ -42,8 +42,8 @@ namespace ClassLibrary.Tests
             Keys searched = Keys.None;
             bar.OnMyKeyDown += (sender, e) => searched = e.KeyCode;
 
-            string[] names = { "refreshbtn", "firstbtn", "previousbtn", "nextbtn", "lastbtn11", "sendbtn", "deletebtn", "detectbutton",
-                "openBtn", "settingbtn", "SaveAsBtn", "closebtn", "newbtn", "savebtn111", "Cancelbtn", "editbtn" };
+            string[] names = { "refreshbtn", "firstbtn", "previousbtn", "nextbtn", "lastbtn", "sendbtn", "deletebtn", "detectbutton",
+                "openBtn", "settingbtn", "SaveAsBtn", "closebtn", "newbtn", "savebtn", "Cancelbtn", "editbtn" };
             Button(bar, "openBtn").Visible = true;
             foreach (string name in names) Button(bar, name).PerformClick();
             Assert.Equal(string.Join(" ", names) + " ", raised);
@@ -70,13 +70,13 @@ namespace ClassLibrary.Tests
             Assert.False(grid.Enabled);
             Assert.False(Button(bar, "editbtn").Enabled);
             Assert.False(Button(bar, "closebtn").Enabled);
-            Assert.True(Button(bar, "savebtn111").Enabled);
+            Assert.True(Button(bar, "savebtn").Enabled);
 
             Button(bar, "Cancelbtn").PerformClick();
             Assert.False(bar.IsAppend);
             Assert.True(grid.Enabled);
             Assert.True(Button(bar, "editbtn").Enabled);
-            Assert.False(Button(bar, "savebtn111").Enabled);
+            Assert.False(Button(bar, "savebtn").Enabled);
 
             bar.Edit();
             Assert.False(bar.IsAppend);

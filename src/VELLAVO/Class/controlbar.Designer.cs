@@ -33,7 +33,7 @@ namespace VELLAVO.Class
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.newbtn = new System.Windows.Forms.ToolStripButton();
             this.editbtn = new System.Windows.Forms.ToolStripButton();
-            this.savebtn111 = new System.Windows.Forms.ToolStripButton();
+            this.savebtn = new System.Windows.Forms.ToolStripButton();
             this.SaveAsBtn = new System.Windows.Forms.ToolStripButton();
             this.deletebtn = new System.Windows.Forms.ToolStripButton();
             this.Cancelbtn = new System.Windows.Forms.ToolStripButton();
@@ -43,7 +43,7 @@ namespace VELLAVO.Class
             this.firstbtn = new System.Windows.Forms.ToolStripButton();
             this.previousbtn = new System.Windows.Forms.ToolStripButton();
             this.nextbtn = new System.Windows.Forms.ToolStripButton();
-            this.lastbtn11 = new System.Windows.Forms.ToolStripButton();
+            this.lastbtn = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.sendbtn = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
@@ -65,7 +65,7 @@ namespace VELLAVO.Class
             this.toolStripSeparator5,
             this.newbtn,
             this.editbtn,
-            this.savebtn111,
+            this.savebtn,
             this.SaveAsBtn,
             this.deletebtn,
             this.Cancelbtn,
@@ -75,7 +75,7 @@ namespace VELLAVO.Class
             this.firstbtn,
             this.previousbtn,
             this.nextbtn,
-            this.lastbtn11,
+            this.lastbtn,
             this.toolStripSeparator2,
             this.sendbtn,
             this.toolStripSeparator3,
@@ -132,15 +132,15 @@ namespace VELLAVO.Class
             this.editbtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.editbtn.Click += new System.EventHandler(this.editbtn_Click);
             // 
-            // savebtn111
+            // savebtn
             // 
-            this.savebtn111.Image = global::ClassLibrary.Properties.Resources.save24_h;
-            this.savebtn111.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.savebtn111.Name = "savebtn111";
-            this.savebtn111.Size = new System.Drawing.Size(47, 40);
-            this.savebtn111.Text = "Save";
-            this.savebtn111.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.savebtn111.Click += new System.EventHandler(this.savebtn_Click);
+            this.savebtn.Image = global::ClassLibrary.Properties.Resources.save24_h;
+            this.savebtn.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.savebtn.Name = "savebtn";
+            this.savebtn.Size = new System.Drawing.Size(47, 40);
+            this.savebtn.Text = "Save";
+            this.savebtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.savebtn.Click += new System.EventHandler(this.savebtn_Click);
             // 
             // SaveAsBtn
             // 
@@ -151,7 +151,7 @@ namespace VELLAVO.Class
             this.SaveAsBtn.Text = "Save As";
             this.SaveAsBtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.SaveAsBtn.Visible = false;
-            this.SaveAsBtn.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.SaveAsBtn.Click += new System.EventHandler(this.SaveAsBtn_Click);
             // 
             // deletebtn
             // 
@@ -223,15 +223,15 @@ namespace VELLAVO.Class
             this.nextbtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.nextbtn.Click += new System.EventHandler(this.nextbtn_Click);
             // 
-            // lastbtn11
+            // lastbtn
             // 
-            this.lastbtn11.Image = global::ClassLibrary.Properties.Resources.last_track_blue24;
-            this.lastbtn11.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.lastbtn11.Name = "lastbtn11";
-            this.lastbtn11.Size = new System.Drawing.Size(42, 40);
-            this.lastbtn11.Text = "Last";
-            this.lastbtn11.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.lastbtn11.Click += new System.EventHandler(this.lastbtn_Click);
+            this.lastbtn.Image = global::ClassLibrary.Properties.Resources.last_track_blue24;
+            this.lastbtn.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.lastbtn.Name = "lastbtn";
+            this.lastbtn.Size = new System.Drawing.Size(42, 40);
+            this.lastbtn.Text = "Last";
+            this.lastbtn.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.lastbtn.Click += new System.EventHandler(this.lastbtn_Click);
             // 
             // toolStripSeparator2
             // 
@@ -347,13 +347,13 @@ namespace VELLAVO.Class
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton newbtn;
         private System.Windows.Forms.ToolStripButton editbtn;
-        private System.Windows.Forms.ToolStripButton savebtn111;
+        private System.Windows.Forms.ToolStripButton savebtn;
         private System.Windows.Forms.ToolStripButton deletebtn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripButton firstbtn;
         private System.Windows.Forms.ToolStripButton previousbtn;
         private System.Windows.Forms.ToolStripButton nextbtn;
-        private System.Windows.Forms.ToolStripButton lastbtn11;
+        private System.Windows.Forms.ToolStripButton lastbtn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripButton sendbtn;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;

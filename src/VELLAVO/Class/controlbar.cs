@@ -106,8 +106,8 @@ namespace VELLAVO.Class
 
         public bool LastVisible
         {
-            get { return this.lastbtn11.Visible; }
-            set { this.lastbtn11.Visible = value; }
+            get { return this.lastbtn.Visible; }
+            set { this.lastbtn.Visible = value; }
         }
 
         public bool NextVisible
@@ -142,8 +142,8 @@ namespace VELLAVO.Class
 
         public bool SaveVisible
         {
-            get { return this.savebtn111.Visible; }
-            set { this.savebtn111.Visible = value; }
+            get { return this.savebtn.Visible; }
+            set { this.savebtn.Visible = value; }
         }
 
         public bool RefreshVisible
@@ -172,14 +172,14 @@ namespace VELLAVO.Class
             InitializeComponent();
             this.newbtn.Enabled = true;
             this.editbtn.Enabled = true;
-            this.savebtn111.Enabled = false;
+            this.savebtn.Enabled = false;
             this.deletebtn.Enabled = true;
             this.Cancelbtn.Enabled = false;
             this.refreshbtn.Enabled = true;
             this.firstbtn.Enabled = true;
             this.nextbtn.Enabled = true;
             this.previousbtn.Enabled = true;
-            this.lastbtn11.Enabled = true;
+            this.lastbtn.Enabled = true;
             this.sendbtn.Enabled = true;
             this.closebtn.Enabled = true;
             this.openBtn.Visible = false;
@@ -209,14 +209,14 @@ namespace VELLAVO.Class
                 isappend = true;
                 this.newbtn.Enabled = false;
                 this.editbtn.Enabled = false;
-                this.savebtn111.Enabled = true;
+                this.savebtn.Enabled = true;
                 this.deletebtn.Enabled = false;
                 this.Cancelbtn.Enabled = true;
                 this.refreshbtn.Enabled = false;
                 this.firstbtn.Enabled = false;
                 this.nextbtn.Enabled = false;
                 this.previousbtn.Enabled = false;
-                this.lastbtn11.Enabled = false;
+                this.lastbtn.Enabled = false;
                 this.sendbtn.Enabled= false;
                 this.closebtn.Enabled = false;
                 if (fgridcontrl != null) fgridcontrl.Enabled = false;
@@ -237,14 +237,14 @@ namespace VELLAVO.Class
                 isappend = false;
                 this.newbtn.Enabled = false;
                 this.editbtn.Enabled = false;
-                this.savebtn111.Enabled = true;
+                this.savebtn.Enabled = true;
                 this.deletebtn.Enabled = false;
                 this.Cancelbtn.Enabled = true;
                 this.refreshbtn.Enabled = false;
                 this.firstbtn.Enabled = false;
                 this.nextbtn.Enabled = false;
                 this.previousbtn.Enabled = false;
-                this.lastbtn11.Enabled = false;
+                this.lastbtn.Enabled = false;
                 this.sendbtn.Enabled = false;
                 this.closebtn.Enabled = false;
                 if (fgridcontrl != null) fgridcontrl.Enabled = false;
@@ -270,14 +270,14 @@ namespace VELLAVO.Class
                 isappend = false;
                 this.newbtn.Enabled = true;
                 this.editbtn.Enabled = true;
-                this.savebtn111.Enabled = false;
+                this.savebtn.Enabled = false;
                 this.deletebtn.Enabled = true;
                 this.Cancelbtn.Enabled = false;
                 this.refreshbtn.Enabled = true;
                 this.firstbtn.Enabled = true;
                 this.nextbtn.Enabled = true;
                 this.previousbtn.Enabled = true;
-                this.lastbtn11.Enabled = true;
+                this.lastbtn.Enabled = true;
                 this.sendbtn.Enabled = true;
                 this.closebtn.Enabled = true;
                 if (fgridcontrl != null) fgridcontrl.Enabled = true;
@@ -394,14 +394,14 @@ namespace VELLAVO.Class
             isappend = true;
             this.newbtn.Enabled = false;
             this.editbtn.Enabled = false;
-            this.savebtn111.Enabled = true;
+            this.savebtn.Enabled = true;
             this.deletebtn.Enabled = false;
             this.Cancelbtn.Enabled = true;
             this.refreshbtn.Enabled = false;
             this.firstbtn.Enabled = false;
             this.nextbtn.Enabled = false;
             this.previousbtn.Enabled = false;
-            this.lastbtn11.Enabled = false;
+            this.lastbtn.Enabled = false;
             this.sendbtn.Enabled = false;
             this.closebtn.Enabled = false;
             if (fgridcontrl != null) fgridcontrl.Enabled = false;
@@ -411,14 +411,14 @@ namespace VELLAVO.Class
         {
             this.newbtn.Enabled = true;
             this.editbtn.Enabled = true;
-            this.savebtn111.Enabled = false;
+            this.savebtn.Enabled = false;
             this.deletebtn.Enabled = true;
             this.Cancelbtn.Enabled = false;
             this.refreshbtn.Enabled = true;
             this.firstbtn.Enabled = true;
             this.nextbtn.Enabled = true;
             this.previousbtn.Enabled = true;
-            this.lastbtn11.Enabled = true;
+            this.lastbtn.Enabled = true;
             this.sendbtn.Enabled = true;
             this.closebtn.Enabled = true;
             if (fgridcontrl != null) fgridcontrl.Enabled = true;
@@ -429,7 +429,7 @@ namespace VELLAVO.Class
         {
             newbtn.Text = Pub.systemstringdefine1.IndexOf("newbtn.Text", "ControlBar");
             editbtn.Text = Pub.systemstringdefine1.IndexOf("editbtn.Text", "ControlBar");
-            savebtn111.Text = Pub.systemstringdefine1.IndexOf("savebtn.Text", "ControlBar");
+            savebtn.Text = Pub.systemstringdefine1.IndexOf("savebtn.Text", "ControlBar");
             deletebtn.Text = Pub.systemstringdefine1.IndexOf("deletebtn.Text", "ControlBar");
             Cancelbtn.Text = Pub.systemstringdefine1.IndexOf("Cancelbtn.Text", "ControlBar");
             refreshbtn.Text = Pub.systemstringdefine1.IndexOf("refreshbtn.Text", "ControlBar");
@@ -441,7 +441,7 @@ namespace VELLAVO.Class
             firstbtn.Text = Pub.systemstringdefine1.IndexOf("firstbtn.Text", "ControlBar");
             nextbtn.Text = Pub.systemstringdefine1.IndexOf("nextbtn.Text", "ControlBar");
             previousbtn.Text = Pub.systemstringdefine1.IndexOf("previousbtn.Text", "ControlBar");
-            lastbtn11.Text = Pub.systemstringdefine1.IndexOf("lastbtn.Text", "ControlBar");
+            lastbtn.Text = Pub.systemstringdefine1.IndexOf("lastbtn.Text", "ControlBar");
             SaveAsBtn.Text = Pub.systemstringdefine1.IndexOf("SaveAsBtn.Text", "ControlBar");
             searchentrylbl1.Text = Pub.systemstringdefine1.IndexOf("searchentrylbl1.Text", "ControlBar");
         }
@@ -466,7 +466,7 @@ namespace VELLAVO.Class
             }
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void SaveAsBtn_Click(object sender, EventArgs e)
         {
             if (OnSaveAs != null)
             {
