@@ -165,15 +165,15 @@ namespace VELLAVO.Class
 
         private void SetInvalidList(string value)
         {
-            string[] ii = value.Split(',');
+            string[] values = value.Split(',');
             for (int i = 0; i < InvalidList.Length; i++)
                 InvalidList[i] = 255;
 
             if (value == string.Empty)
                 return;
 
-            for (int i = 0; i < ii.Length; i++)
-                InvalidList[i] = Convert.ToInt16(ii[i].ToString());
+            for (int i = 0; i < values.Length; i++)
+                InvalidList[i] = Convert.ToInt16(values[i].ToString());
         }
 
         public int GetValidIndex(int index)
@@ -255,9 +255,9 @@ namespace VELLAVO.Class
             double paperWidth = SheetW;
             double paperHeight = SheetH;
 
-            int iStartPage = 0;
-            int iEndPage = 0;
-            int iPage = 0;
+            int row = 0;
+            int column = 0;
+            int keyIndex = 0;
             Pen thisPen = new Pen(Color.Black, 1);
             int startColumn = 0;
             int endColumn = 0;
@@ -273,30 +273,30 @@ namespace VELLAVO.Class
                 endColumn = 10;
             }
 
-            for (iStartPage = 0; iStartPage < rowsCount; iStartPage++)
+            for (row = 0; row < rowsCount; row++)
             {
                 if (pageIndex == (int)0)
                 {
-                    for (iEndPage = 0; iEndPage < columnsCount; iEndPage++)
+                    for (column = 0; column < columnsCount; column++)
                     {
-                        iPage = iStartPage * columnsCount + iEndPage;
-                        Rectangle nrectangle = new Rectangle(LogX(GlLeft + Gliconwidth * iEndPage, e), LogY(GlTop + Gliconheight * iStartPage, e), LogX(Gliconwidth, e) + 1, LogY(Gliconheight, e) + 1);
+                        keyIndex = row * columnsCount + column;
+                        Rectangle nrectangle = new Rectangle(LogX(GlLeft + Gliconwidth * column, e), LogY(GlTop + Gliconheight * row, e), LogX(Gliconwidth, e) + 1, LogY(Gliconheight, e) + 1);
 
-                        buttons[iPage].Paint(e, nrectangle, true);
+                        buttons[keyIndex].Paint(e, nrectangle, true);
                     }
                 }
                 else
                 {
-                    for (iEndPage = startColumn; iEndPage < endColumn; iEndPage++)
+                    for (column = startColumn; column < endColumn; column++)
                     {
 
                         if (pageIndex == 1)
-                            iPage = iStartPage * 10 + iEndPage;
+                            keyIndex = row * 10 + column;
                         else
-                            iPage = iStartPage * endColumn + iEndPage;
-                        Rectangle nrectangle = new Rectangle(LogX(GlLeft + Gliconwidth * (iEndPage - startColumn), e), LogY(GlTop + Gliconheight * iStartPage, e), LogX(Gliconwidth, e) + 1, LogY(Gliconheight, e) + 1);
+                            keyIndex = row * endColumn + column;
+                        Rectangle nrectangle = new Rectangle(LogX(GlLeft + Gliconwidth * (column - startColumn), e), LogY(GlTop + Gliconheight * row, e), LogX(Gliconwidth, e) + 1, LogY(Gliconheight, e) + 1);
 
-                        buttons[iPage].Paint(e, nrectangle, true);
+                        buttons[keyIndex].Paint(e, nrectangle, true);
                     }
                 }
 
@@ -737,8 +737,8 @@ namespace VELLAVO.Class
                 if (backBmp != "" && System.IO.File.Exists(backBmp))
                 {
                     using (System.Drawing.Image image = System.Drawing.Image.FromFile(backBmp))
-                    using (Bitmap fire = new Bitmap(image))
-                        graphics.DrawImage(fire, rectangle);
+                    using (Bitmap bitmap = new Bitmap(image))
+                        graphics.DrawImage(bitmap, rectangle);
                 }
                 else
                 {
@@ -804,8 +804,8 @@ namespace VELLAVO.Class
 
                 if (backBmp != "" && System.IO.File.Exists(backBmp))
                 {
-                    using (Bitmap fire = new Bitmap(backBmp))
-                        graphics.DrawImage(fire, rectangle);
+                    using (Bitmap bitmap = new Bitmap(backBmp))
+                        graphics.DrawImage(bitmap, rectangle);
                 }
                 else
                 {

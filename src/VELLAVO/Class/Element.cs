@@ -90,10 +90,10 @@ namespace VELLAVO.Class
         {
             using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.None))
             {
-                using (StreamReader sw = new StreamReader(fs, Encoding.Default))
+                using (StreamReader sr = new StreamReader(fs, Encoding.Default))
                 {
                     String line = "";
-                    while ((line = sw.ReadLine()) != null)
+                    while ((line = sr.ReadLine()) != null)
                     {
                         String[] arr = line.Split(',');
                         ElementItems item = IndexOfName(arr[0]);

@@ -20,12 +20,12 @@ namespace VELLAVO.Class
         private string caption="";
         private string ext="";
 
-        private OnEventPosition bt = null;
+        private OnEventPosition onposition = null;
         public bool oldDataTxt = false;//兼容老格式Txt
         public event OnEventPosition OnPosition
         {
-            add { bt += value; }
-            remove { bt -= value; }
+            add { onposition += value; }
+            remove { onposition -= value; }
         }
         public bool OldDataTxt
         {
@@ -671,13 +671,13 @@ namespace VELLAVO.Class
 
                             DataSet ds = LoadDataFromExcel(filename);
                             DataTable dt = ds.Tables[0];
-                            string fieldmum = "";
+                            string fieldcaption = "";
                             //引入字段
                             for (int j = 0; j < dt.Columns.Count; j++)
                             {
-                                fieldmum += dt.Columns[j].Caption.ToString() + ((char)splitterchar);
+                                fieldcaption += dt.Columns[j].Caption.ToString() + ((char)splitterchar);
                             }
-                            string[] blist = fieldmum.Split((char)splitterchar);
+                            string[] blist = fieldcaption.Split((char)splitterchar);
 
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {
@@ -693,14 +693,14 @@ namespace VELLAVO.Class
                                 }
                                 else
                                 {
-                                    ImportToData(val, fieldmum, bOldData, unitweight);
+                                    ImportToData(val, fieldcaption, bOldData, unitweight);
 
 
                                     //调用委托
-                                    if (bt != null)
+                                    if (onposition != null)
                                     {
                                         //调用进度条
-                                        bt(i + 1, dt.Rows.Count, ref stoploadtxt);
+                                        onposition(i + 1, dt.Rows.Count, ref stoploadtxt);
                                         if (stoploadtxt == true)
                                         {
                                             break;
@@ -758,10 +758,10 @@ namespace VELLAVO.Class
                                     else if (ImportToData(val, bOldData, unitweight) == 1)
                                     {
                                         //调用委托
-                                        if (bt != null)
+                                        if (onposition != null)
                                         {
                                             //调用进度条
-                                            bt(i + 1, filebodyList.Length, ref stoploadtxt);
+                                            onposition(i + 1, filebodyList.Length, ref stoploadtxt);
                                             if (stoploadtxt == true)
                                             {
                                                 break;

@@ -7,11 +7,11 @@ namespace VELLAVO.Class
     public class MachineItem
     {
 
-        public void Machineexecute(string m_c, string n_ame, string soft_ver, int country_type, string adr, int key_type, int sd_card, deviceoption option, string port_naem)
+        public void Machineexecute(string machine_id, string machine_name, string soft_ver, int country_type, string adr, int key_type, int sd_card, deviceoption option, string port_name)
         {
-            portname = port_naem;
-            mc = m_c;
-            name = n_ame;
+            portname = port_name;
+            mc = machine_id;
+            name = machine_name;
             softver = soft_ver;
             countrytype = country_type;
             address = adr;

@@ -110,15 +110,15 @@ namespace VELLAVO.Class
         {
             set
             {
-                string systemiini = Application.StartupPath + "\\" + "system.ini";
-                inifiles iniware = new inifiles(systemiini);
-                iniware.IniWriteValue("default", "Languageid", value.ToString());
+                string systemini = Application.StartupPath + "\\" + "system.ini";
+                inifiles ini = new inifiles(systemini);
+                ini.IniWriteValue("default", "Languageid", value.ToString());
             }
             get
             {
-                string systemiini = Application.StartupPath + "\\" + "system.ini";
-                inifiles iniware = new inifiles(systemiini);
-                int i = Convert.ToInt32(iniware.IniReadValue("default", "Languageid", "0"));
+                string systemini = Application.StartupPath + "\\" + "system.ini";
+                inifiles ini = new inifiles(systemini);
+                int i = Convert.ToInt32(ini.IniReadValue("default", "Languageid", "0"));
                 return i;
             }
         }
@@ -127,9 +127,9 @@ namespace VELLAVO.Class
         {
             get
             { 
-                string systemiini = Application.StartupPath + "\\"+"system.ini";
-                inifiles iniware=new inifiles(systemiini);
-                int i=Convert.ToInt32(iniware.IniReadValue("default","Languageid","0"));
+                string systemini = Application.StartupPath + "\\"+"system.ini";
+                inifiles ini=new inifiles(systemini);
+                int i=Convert.ToInt32(ini.IniReadValue("default","Languageid","0"));
                 LanguageItem li = language1.IndexOf(i);
                 if (li == null) return "";
                 else if (LngOption == LanguageOption.loPLU) return li.LanguagePlu;
@@ -286,7 +286,7 @@ namespace VELLAVO.Class
             }
             if (!oCtr.HasChildren)
             {
-                IsEanbled(oCtr, mode);
+                IsEnabled(oCtr, mode);
                 return;
             }
 
@@ -308,47 +308,47 @@ namespace VELLAVO.Class
         /// </summary>
         /// <param name="oCtr"></param>
         /// <param name="mode"></param>
-        private static void IsEanbled(Control oCtr, ControlOption mode)
+        private static void IsEnabled(Control oCtr, ControlOption mode)
         {
-            bool bEanbled = true;
+            bool bEnabled = true;
             if (oCtr is TextBox || oCtr is CheckBox || oCtr is ComboBox ||
                 oCtr is DateTimePicker || oCtr is Button || oCtr is GroupBox || oCtr is RadioButton)
             {
                 switch (mode)
                 {
                     case ControlOption.coBrowse:
-                        oCtr.Enabled = !bEanbled;
+                        oCtr.Enabled = !bEnabled;
                         break;
                     case ControlOption.coAppend:
-                        oCtr.Enabled = bEanbled;
+                        oCtr.Enabled = bEnabled;
                         break;
                     case ControlOption.coEdit:
                         if (oCtr.Tag != null)
                         {
                             if (oCtr.Tag.ToString() == "1")
                             {
-                                oCtr.Enabled = !bEanbled;
+                                oCtr.Enabled = !bEnabled;
                         
                             }
                             else
                             {
-                                oCtr.Enabled = bEanbled;
+                                oCtr.Enabled = bEnabled;
                               
                             }
   
                         }
                         else
                         {
-                            oCtr.Enabled = bEanbled;
+                            oCtr.Enabled = bEnabled;
                  
                         }
 
                         break;
                     case ControlOption.coSave:
-                        oCtr.Enabled = !bEanbled;
+                        oCtr.Enabled = !bEnabled;
                         break;
                     case ControlOption.coCancel:
-                        oCtr.Enabled = !bEanbled;
+                        oCtr.Enabled = !bEnabled;
                         break;
                 }
                 if (oCtr.Tag != null)
@@ -357,10 +357,10 @@ namespace VELLAVO.Class
                     switch (oCtr.Tag.ToString())
                     {
                         case "2":
-                            oCtr.Enabled = !bEanbled;
+                            oCtr.Enabled = !bEnabled;
                             break;
                         case "99":
-                            oCtr.Enabled = bEanbled;
+                            oCtr.Enabled = bEnabled;
                             break;
 
                     }
@@ -384,11 +384,11 @@ namespace VELLAVO.Class
         public static bool SaveText(string filename, DataGridView grid)
         {
           
-            bool isexcl = false;
+            bool isexcel = false;
             string stmp = "";
             if (Path.GetExtension(filename).ToUpper()==".XLS")
             {
-                isexcl = true;
+                isexcel = true;
                 filename = filename.Substring(0, filename.Length - 3);
                 filename += "txt";
 
@@ -401,7 +401,7 @@ namespace VELLAVO.Class
                 System.Text.Encoding.Default))
                 {
                     
-                    if (isexcl)
+                    if (isexcel)
                     {
                         for (int Ctr = 0; Ctr < grid.ColumnCount; Ctr++)
                         {
@@ -426,7 +426,7 @@ namespace VELLAVO.Class
                     }
                 }
 
-                if (isexcl)
+                if (isexcel)
                     QuanotraLs2Dll._ExportFileToXls(filename);
 
 

@@ -21,23 +21,23 @@ namespace VELLAVO.Class
             return Pub.QuotedStr(value);
         }
 
-        private EventOnprogress bm;
+        private EventOnprogress onprogress;
         public event EventOnprogress OnProgress
         {
             add
             {
-                bm = (EventOnprogress)Delegate.Combine(bm, value);
+                onprogress = (EventOnprogress)Delegate.Combine(onprogress, value);
             }
             remove
             {
-                bm = (EventOnprogress)Delegate.Remove(bm, value);
+                onprogress = (EventOnprogress)Delegate.Remove(onprogress, value);
             }
         }
 
         public bool ImportPLUFormText(string filename)
         {
             Importtxts  FImporttxts = new Importtxts("PLU");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "PLUNo", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "Department", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(2, "GroupNo", FieldStyleOption.fsoNULL);
@@ -127,7 +127,7 @@ namespace VELLAVO.Class
         public bool ImportDepartmentFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("DepartMent");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "DepartmentName", FieldStyleOption.fsoString);
             return FImporttxts.Execute(filename, 99);
         }
@@ -135,7 +135,7 @@ namespace VELLAVO.Class
         public bool ImportGroupFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("GroupItem");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "Groupname", FieldStyleOption.fsoString);
             return FImporttxts.Execute(filename, 99);
         }
@@ -144,7 +144,7 @@ namespace VELLAVO.Class
         public bool ImportSalemessageFormText(string filename)//品名留言
         {
             Importtxts FImporttxts = new Importtxts("salemessage");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "llfcode", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "lines", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(2, "totallen", FieldStyleOption.fsoNULL);
@@ -199,7 +199,7 @@ namespace VELLAVO.Class
         public bool ImportTraceabilityFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Traceability");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "llfcode", FieldStyleOption.fsoString);
             FImporttxts.AddField(1, "pcode", FieldStyleOption.fsoString);
             FImporttxts.AddField(2, "flag", FieldStyleOption.fsoNULL);
@@ -243,7 +243,7 @@ namespace VELLAVO.Class
         public bool ImportCustombarcodeFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("custombarcode");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "id", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "customtype1", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(2, "customvalue1", FieldStyleOption.fsoNULL);
@@ -284,7 +284,7 @@ namespace VELLAVO.Class
         public bool ImportCountryFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Country");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "CountryName", FieldStyleOption.fsoString);
             bool a = FImporttxts.Execute(filename, 0);
             return a;
@@ -325,7 +325,7 @@ namespace VELLAVO.Class
         public bool ImportCuttinghallFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Cuttinghall");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "countryTblIdx", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "Information", FieldStyleOption.fsoString);
             bool a = FImporttxts.Execute(filename, 0);
@@ -354,7 +354,7 @@ namespace VELLAVO.Class
         public bool ImportDiscountFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Discount");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "itype", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "SDateTime", FieldStyleOption.fsoString);
             FImporttxts.AddField(2, "EDateTime", FieldStyleOption.fsoString);
@@ -395,7 +395,7 @@ namespace VELLAVO.Class
         public bool ImportIngredientsFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Ingredients");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "id", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "line", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(2, "totallen", FieldStyleOption.fsoNULL);
@@ -432,7 +432,7 @@ namespace VELLAVO.Class
         public bool ImportOriginFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Origin");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "OriginName", FieldStyleOption.fsoString);
             bool a = FImporttxts.Execute(filename, 0);
             return a;
@@ -448,7 +448,7 @@ namespace VELLAVO.Class
         public bool ImportSlaughterhouseFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Slaughterhouse");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "countryTblIdx", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "House", FieldStyleOption.fsoString);
             bool a = FImporttxts.Execute(filename, 0);
@@ -466,7 +466,7 @@ namespace VELLAVO.Class
         public bool ImportTaretblFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Taretbl");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "name", FieldStyleOption.fsoString);
             FImporttxts.AddField(1, "type", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(2, "TarePercent", FieldStyleOption.fsoNULL);
@@ -584,7 +584,7 @@ namespace VELLAVO.Class
         {
 
             Importtxts FImporttxts = new Importtxts("plunutritionitem");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "elementid", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "decimalDot", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(2, "val", FieldStyleOption.fsoNULL);
@@ -600,7 +600,7 @@ namespace VELLAVO.Class
         public bool ImportLabAdFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("ad");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "msg", FieldStyleOption.fsoString);
 
             bool a = FImporttxts.Execute(filename, 0);
@@ -610,7 +610,7 @@ namespace VELLAVO.Class
         public bool ImportHeadFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("headfoot");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "headmsg", FieldStyleOption.fsoString);
 
             bool a = FImporttxts.UpdateExecute(filename, 0, false);
@@ -620,7 +620,7 @@ namespace VELLAVO.Class
         public bool ImportFootFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("headfoot");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "footmsg", FieldStyleOption.fsoString);
             bool a = FImporttxts.UpdateExecute(filename, 0, false);
             return a;
@@ -629,7 +629,7 @@ namespace VELLAVO.Class
         public bool ImportTxtFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("U_UploadTextmessage");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "headmsg", FieldStyleOption.fsoString);
             bool a = FImporttxts.UpdateTextExecute(filename, 0, false);
             return a;
@@ -638,7 +638,7 @@ namespace VELLAVO.Class
         public bool ImportSystemFlag(string filename)
         {
             Importtxts FImporttxts = new Importtxts("U_UploadSystem");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "itemvalue", FieldStyleOption.fsoString);
             bool a = FImporttxts.UpdateSystemFlagExecute(filename, 0);
             return a;
@@ -666,7 +666,7 @@ namespace VELLAVO.Class
         public bool ImportNutritionInfoFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("nutrElement");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "id", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "Nutrient", FieldStyleOption.fsoString);
             FImporttxts.AddField(2, "Dailyvalue", FieldStyleOption.fsoNULL);
@@ -679,7 +679,7 @@ namespace VELLAVO.Class
         public bool ImportHotKeyFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("Hotkey");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "id", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "UpCaption", FieldStyleOption.fsoString);
             bool a = FImporttxts.Execute(filename, 0);
@@ -823,7 +823,7 @@ namespace VELLAVO.Class
         public bool ImportScaleTypeFormText(string filename)
         {
             Importtxts FImporttxts = new Importtxts("LP1_Config");
-            FImporttxts.OnProgress += this.bm;
+            FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "scale_name", FieldStyleOption.fsoString);
             FImporttxts.AddField(1, "baudrate", FieldStyleOption.fsoString);
             FImporttxts.AddField(2, "scale_type", FieldStyleOption.fsoString);

@@ -36,19 +36,19 @@ namespace VELLAVO.Class
             return fieldname;
         }
 
-        public string IndexOf(string fieldname, string serion)
+        public string IndexOf(string fieldname, string section)
         {
             return IndexOf(fieldname);
         }
 
-        private void LoadLanguage(string serion)
+        private void LoadLanguage(string section)
         {
             inifiles ini = new inifiles(Pub.CurrentlyLanguage);
 
             for (int i = 0; i < Count; i++)
             {
                 SystemStringDefine d = this[i];
-                string s = ini.IniReadValue(serion, d.Id.ToString(), "");
+                string s = ini.IniReadValue(section, d.Id.ToString(), "");
                 if (s.Trim() != "")
                 {
                     d.Caption = s;

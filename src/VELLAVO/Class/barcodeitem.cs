@@ -17,12 +17,12 @@ namespace VELLAVO.Class
         private byte valuedef = 0;
         private int curvalue = 0;
         private int curshift = 0;
-        public barcodeitem(int idx, byte cmd, int mlen, bool useed, bool shifted, string cap, byte val, bool chksum)
+        public barcodeitem(int idx, byte cmd, int mlen, bool used, bool shifted, string cap, byte val, bool chksum)
         {
             id = idx;
             command = cmd;
             maxlen = mlen;
-            isuse = useed;
+            isuse = used;
             isshift = shifted;
             caption = cap;
             valuedef = val;
@@ -139,10 +139,10 @@ namespace VELLAVO.Class
             AddItem(29, 31, 2, false, false, "Group", false, 0);
             LoadLanguage();
         }
-        public barcodeitem AddItem(int idx, byte cmd, int mlen, bool useed, bool shifted, string cap,
+        public barcodeitem AddItem(int idx, byte cmd, int mlen, bool used, bool shifted, string cap,
             bool ischecksum=false, byte val=0)
         {
-            barcodeitem b = new barcodeitem(idx, cmd, mlen, useed, shifted, cap, val, ischecksum);
+            barcodeitem b = new barcodeitem(idx, cmd, mlen, used, shifted, cap, val, ischecksum);
             this.Add(b);
             return b;
         }

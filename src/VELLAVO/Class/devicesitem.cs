@@ -27,7 +27,7 @@ namespace VELLAVO.Class
         private string transactfile2 = "";
         private string transactfile3 = "";
         private QuanotraLs2Dll.tcmdname command;
-        private string capton = "";
+        private string caption = "";
         private int labelindex = 0;
 
         //实例化设备
@@ -44,8 +44,8 @@ namespace VELLAVO.Class
 
         public string Caption
         {
-            get { return capton; }
-            set { capton = value; }
+            get { return caption; }
+            set { caption = value; }
         }
 
         public void Assign(devicesitem e)
@@ -65,7 +65,7 @@ namespace VELLAVO.Class
             this.transactfile2 = e.Transactfile2;
             this.transactfile3 = e.Transactfile3;
             this.labelindex = e.LabelIndex;
-            this.capton = e.Caption;
+            this.caption = e.Caption;
         }
 
         public MachineItem DeviceInfo
@@ -260,29 +260,29 @@ namespace VELLAVO.Class
                     strContent = strContent + Encoding.Default.GetString(bytId, 0, bytId.Length);
                     if (bytId.Length < 4)
                     {
-                        byte[] ll = new byte[4 - bytId.Length];
-                        strContent =  strContent + Encoding.Default.GetString(ll, 0, 4 - bytId.Length);;
+                        byte[] padding = new byte[4 - bytId.Length];
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 4 - bytId.Length);;
                     }
                     byte[] bytIdCaption = Encoding.Default.GetBytes(piccaption);
                     strContent = strContent + Encoding.Default.GetString(bytIdCaption, 0, bytIdCaption.Length);
                     if (bytIdCaption.Length < 32)
                     {
-                        byte[] ll = new byte[32 - bytIdCaption.Length];
-                        strContent =  strContent + Encoding.Default.GetString(ll, 0, 32 - bytIdCaption.Length);;
+                        byte[] padding = new byte[32 - bytIdCaption.Length];
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 32 - bytIdCaption.Length);;
                     }
                     byte[] bytWidth = Encoding.Default.GetBytes(strWidth);
                     strContent = strContent + Encoding.Default.GetString(bytWidth, 0, bytWidth.Length);
                     if (bytWidth.Length < 2)
                     {
-                        byte[] ll = new byte[2 - bytWidth.Length];
-                        strContent =  strContent + Encoding.Default.GetString(ll, 0, 2 - bytWidth.Length);;
+                        byte[] padding = new byte[2 - bytWidth.Length];
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 2 - bytWidth.Length);;
                     }
                     byte[] bytHeight = Encoding.Default.GetBytes(strHeight);
                     strContent = strContent + Encoding.Default.GetString(bytHeight, 0, bytHeight.Length);
                     if (bytHeight.Length < 2)
                     {
-                        byte[] ll = new byte[2 - bytHeight.Length];
-                        strContent =  strContent + Encoding.Default.GetString(ll, 0, 2 - bytHeight.Length);;
+                        byte[] padding = new byte[2 - bytHeight.Length];
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 2 - bytHeight.Length);;
                     }
 
                     byte[] Reserved = new byte[216];

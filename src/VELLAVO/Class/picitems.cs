@@ -176,7 +176,7 @@ namespace VELLAVO.Class
     public class FontManagers : List<Fonts>
     {
  
-      void NewLoadFonts(Int32 id, String session, String[] Idents, inifiles e)
+      void NewLoadFonts(Int32 id, String section, String[] Idents, inifiles e)
       {
          	int c = Idents.Length;
             String cap = "";
@@ -210,11 +210,11 @@ namespace VELLAVO.Class
             this.Clear();
             inifiles ifi = new inifiles(filename);
 
-            String[] sessArr = ifi.GetSects();
-            for (int i = 0; i < sessArr.Length; i++)
+            String[] sectArr = ifi.GetSects();
+            for (int i = 0; i < sectArr.Length; i++)
             {
-                String[] Idents = ifi.GetIdents(sessArr[i].Trim());
-                NewLoadFonts(Convert.ToInt32(sessArr[i].Trim()),sessArr[i].Trim(),Idents,ifi);
+                String[] Idents = ifi.GetIdents(sectArr[i].Trim());
+                NewLoadFonts(Convert.ToInt32(sectArr[i].Trim()),sectArr[i].Trim(),Idents,ifi);
             }
         }
     }
