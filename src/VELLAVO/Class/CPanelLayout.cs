@@ -173,7 +173,7 @@ namespace VELLAVO.Class
                 return;
 
             for (int i = 0; i < values.Length; i++)
-                InvalidList[i] = Convert.ToInt16(values[i].ToString());
+                InvalidList[i] = Convert.ToInt16(values[i]);
         }
 
         public int GetValidIndex(int index)
@@ -241,7 +241,7 @@ namespace VELLAVO.Class
             g.ReleaseHdc(desktop);
             g.Dispose();
             dummy.Dispose();
-            return ((double)res / (double)size) * length + .5;
+            return ((double)res / size) * length + .5;
         }
         public void Preprint(Graphics e, double SheetL, double SheetT, double SheetW, double SheetH, double Iconleft, double Icontop, double Iconheight, double Iconwidth, int pageIndex, bool Scale224Key = true)
         {
@@ -275,7 +275,7 @@ namespace VELLAVO.Class
 
             for (row = 0; row < rowsCount; row++)
             {
-                if (pageIndex == (int)0)
+                if (pageIndex == 0)
                 {
                     for (column = 0; column < columnsCount; column++)
                     {
@@ -684,9 +684,8 @@ namespace VELLAVO.Class
 
         #endregion
 
-        public void Paint(Graphics graphics, Rectangle rects, bool isPrint = false)
+        public void Paint(Graphics graphics, Rectangle rectangle, bool isPrint = false)
         {
-            Rectangle rectangle = rects;
             Point pleft = new Point(rectangle.Left, (rectangle.Bottom - rectangle.Top) / 2 + rectangle.Top);
             Point pright = new Point(rectangle.Right, (rectangle.Bottom - rectangle.Top) / 2 + rectangle.Top);
 
@@ -748,7 +747,7 @@ namespace VELLAVO.Class
 
             if (isPrint == false)
             {
-                graphics.DrawRectangle(Pens.Goldenrod, rects);
+                graphics.DrawRectangle(Pens.Goldenrod, rectangle);
             }
             b_up.Dispose(); b_down.Dispose(); u_fontcolor.Dispose(); d_fontcolor.Dispose(); sf.Dispose();
         }

@@ -50,8 +50,7 @@ namespace VELLAVO.Class
 
             using (IDataLayer datalayer = DataLayer.GetInstance(DatabaseTypes.Sql, connectionString, false))
             {
-              DataTable dt= datalayer.ExecuteDataTable(queryString);
-                return dt;
+                return datalayer.ExecuteDataTable(queryString);
 
             }
 

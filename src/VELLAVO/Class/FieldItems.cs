@@ -300,18 +300,18 @@ namespace VELLAVO.Class
                             {
                                 if (bOldData)
                                 {
-                                    decimal deval = Convert.ToDecimal(fi.FieldValue.ToString()) / 100;
+                                    decimal deval = Convert.ToDecimal(fi.FieldValue) / 100;
                                     plu_sql += deval.ToString().Replace(",", ".") + ",";
                                 }
                                 else
                                 {
-                                    plu_sql +=  SqlNumber(fi.FieldValue.ToString()) + ",";
+                                    plu_sql +=  SqlNumber(fi.FieldValue) + ",";
                                 }
                             }
                             else if (fi.FieldName.Trim().ToUpper() == "WEIGHTUNIT")
                             {
                                 int ii = 0;
-                                switch (fi.FieldValue.ToString())
+                                switch (fi.FieldValue)
                                 {
                                     case "0":break;
                                     case "1":break;
@@ -338,19 +338,19 @@ namespace VELLAVO.Class
                                 }
                                 for (ii = 0; ii < unitweight.Count;ii++ )
                                 {
-                                    if (unitweight[ii].Caption.ToUpper() == fi.FieldValue.ToString().ToUpper())
+                                    if (unitweight[ii].Caption.ToUpper() == fi.FieldValue.ToUpper())
                                     {
                                         plu_sql += unitweight[ii].Id.ToString().Replace(",", ".") + ",";
                                         break;
                                     }
 
                                 }
-                                if (ii == unitweight.Count) plu_sql += SqlNumber(fi.FieldValue.ToString()) + ",";
+                                if (ii == unitweight.Count) plu_sql += SqlNumber(fi.FieldValue) + ",";
 
                             }
                             else
                             {
-                                plu_sql += SqlNumber(fi.FieldValue.ToString()) + ",";
+                                plu_sql += SqlNumber(fi.FieldValue) + ",";
                             }
                             break;
                         case "System.String":
@@ -479,7 +479,6 @@ namespace VELLAVO.Class
                     if (fis[i].FieldName.Trim().ToUpper() == "PLUNO") j2 = i;
                 }
                 plu_sql = plu_sql.Substring(0, plu_sql.Length - 1) + ") SELECT ";
-                string sql;
                 for (int i = 0; i < fis.Count; i++)
                 {
                     FieldItem fi = fis[i];
@@ -540,12 +539,12 @@ namespace VELLAVO.Class
                             {
                                 if (bOldData)
                                 {
-                                    decimal deval = Convert.ToDecimal(fi.FieldValue.ToString()) / 100;
+                                    decimal deval = Convert.ToDecimal(fi.FieldValue) / 100;
                                     plu_sql += deval.ToString().Replace(",", ".") + ",";
                                 }
                                 else
                                 {
-                                    plu_sql +=  SqlNumber(fi.FieldValue.ToString()) + ",";
+                                    plu_sql +=  SqlNumber(fi.FieldValue) + ",";
                                 }
                             }
                             else if (fi.FieldName.Trim().ToUpper() == "WEIGHTUNIT")
@@ -560,11 +559,11 @@ namespace VELLAVO.Class
                                         break;
                                     }
                                 }
-                                if (ii == unitweight1.Count) plu_sql += SqlNumber(fi.FieldValue.ToString()) + ",";
+                                if (ii == unitweight1.Count) plu_sql += SqlNumber(fi.FieldValue) + ",";
                             }
                             else
                             {
-                                plu_sql += SqlNumber(fi.FieldValue.ToString()) + ",";
+                                plu_sql += SqlNumber(fi.FieldValue) + ",";
                             }
                             break;
                         case "System.String":
@@ -575,8 +574,7 @@ namespace VELLAVO.Class
 
                 }
                 plu_sql = plu_sql.Substring(0, plu_sql.Length - 1) + " WHERE NOT EXISTS(SELECT * FROM PLU WHERE PLUNO =" + SqlNumber(fis[j2].FieldValue) + ")";
-                sql = plu_sql;
-                return db1.PostRow(sql);
+                return db1.PostRow(plu_sql);
             }
             catch (Exception)
             {
@@ -675,9 +673,8 @@ namespace VELLAVO.Class
                             //引入字段
                             for (int j = 0; j < dt.Columns.Count; j++)
                             {
-                                fieldcaption += dt.Columns[j].Caption.ToString() + ((char)splitterchar);
+                                fieldcaption += dt.Columns[j].Caption + ((char)splitterchar);
                             }
-                            string[] blist = fieldcaption.Split((char)splitterchar);
 
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {

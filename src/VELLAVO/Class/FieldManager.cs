@@ -40,7 +40,7 @@ namespace VELLAVO.Class
                 for (int i = 0; i < this.Count; i++)
                 {
                     FieldItems fi = this[i];
-                    filterStr += fi.Caption + "|*." +fi.Ext.ToString() + "|";
+                    filterStr += fi.Caption + "|*." +fi.Ext + "|";
                 }
                 if (filterStr.Length > 0) filterStr = filterStr.Substring(0, filterStr.Length - 1);
                 return filterStr;

@@ -49,12 +49,11 @@ namespace VELLAVO.Class
             int number = 1;
             for (int i = 0; i < fifiles.Length; i++)
             {
-                if ((fifiles[i].Extension.ToString().ToUpper() == ".TBL") 
-                || (fifiles[i].Extension.ToString().ToUpper() == ".GZ") 
-                || (fifiles[i].Extension.ToString().ToUpper() == ".TBZ"))
+                if ((fifiles[i].Extension.ToUpper() == ".TBL") 
+                || (fifiles[i].Extension.ToUpper() == ".GZ") 
+                || (fifiles[i].Extension.ToUpper() == ".TBZ"))
                 {
-                    System.IO.FileInfo fi = new System.IO.FileInfo(fifiles[i].FullName.ToString());
-                    AddLabel(number, fi.FullName, fi.Name);
+                    AddLabel(number, fifiles[i].FullName, fifiles[i].Name);
                     number++;
                 }
             }

@@ -92,7 +92,7 @@ namespace VELLAVO.Class
                     while ((s = s1.ReadLine()) != null)
                     {
                         string[] f = s.Split(',');
-                        if (g.Columns.Contains(f[0])) g.Columns[f[0].ToString()].Width = Convert.ToInt32(f[1].ToString());
+                        if (g.Columns.Contains(f[0])) g.Columns[f[0]].Width = Convert.ToInt32(f[1]);
                     }
                 }
             }
@@ -118,8 +118,7 @@ namespace VELLAVO.Class
             {
                 string systemini = Application.StartupPath + "\\" + "system.ini";
                 inifiles ini = new inifiles(systemini);
-                int i = Convert.ToInt32(ini.IniReadValue("default", "Languageid", "0"));
-                return i;
+                return Convert.ToInt32(ini.IniReadValue("default", "Languageid", "0"));
             }
         }
         
@@ -191,12 +190,11 @@ namespace VELLAVO.Class
        
         public static string converttostringrn(string txt)
         {
-            string tmp = txt.ToString();
-            string[] strArray = tmp.Split(',');
+            string[] strArray = txt.Split(',');
             string tmp1="";
             for (int i = 0; i < strArray.Count(); i++)
             {
-                tmp1 += strArray[i].ToString().Trim();
+                tmp1 += strArray[i].Trim();
                 if (i < strArray.Count() - 1)
                 {
                     tmp1 += "\r\n";
@@ -208,15 +206,14 @@ namespace VELLAVO.Class
 
         public static string converttostringrntt(string txt)
         {
-            string tmp = txt.ToString();
-            string[] strArray = tmp.Split('#');
+            string[] strArray = txt.Split('#');
             string tmp1 = "";
             for (int i = 0; i < strArray.Count(); i++)
             {
                 if (i > 0)
-                    tmp1 += strArray[i].Substring(Math.Min(2, strArray[i].Length)).ToString().Trim();
+                    tmp1 += strArray[i].Substring(Math.Min(2, strArray[i].Length)).Trim();
                 else
-                    tmp1 += strArray[i].ToString().Trim();
+                    tmp1 += strArray[i].Trim();
                 if (i < strArray.Count() - 1)
                 {
                     tmp1 += "\r\n";
@@ -228,12 +225,11 @@ namespace VELLAVO.Class
 
         public static string converttostringdot(string txt)
         {
-            string tmp = txt.ToString();
-            string[] strArray = tmp.Split('\n');
+            string[] strArray = txt.Split('\n');
             string tmp1 = "";
             for (int i = 0; i < strArray.Count(); i++)
             {
-                tmp1 += strArray[i].ToString().Trim();
+                tmp1 += strArray[i].Trim();
                 if (i < strArray.Count() - 1)
                 {
                     tmp1 += ",";
@@ -246,12 +242,11 @@ namespace VELLAVO.Class
 
         public static string converttostringenter(string txt)
         {
-            string tmp = txt.ToString();
-            string[] strArray = tmp.Split('\n');
+            string[] strArray = txt.Split('\n');
             string tmp1 = "";
             for (int i = 0; i < strArray.Count(); i++)
             {
-                tmp1 += strArray[i].ToString().Trim();
+                tmp1 += strArray[i].Trim();
                 if (i < strArray.Count() - 1)
                 {
                     tmp1 += "#13";
@@ -406,7 +401,7 @@ namespace VELLAVO.Class
                         for (int Ctr = 0; Ctr < grid.ColumnCount; Ctr++)
                         {
                             if (grid.Columns[Ctr].Visible)
-                                stmp += grid.Columns[Ctr].DataPropertyName.ToString() + (char)9;
+                                stmp += grid.Columns[Ctr].DataPropertyName.ToString() + '\t';
                         }
                         if (stmp.Length > 0) stmp = stmp.Substring(0, stmp.Length - 1);
                         file.WriteLine(stmp);
@@ -418,7 +413,7 @@ namespace VELLAVO.Class
                         for (int j = 0; j < grid.ColumnCount; j++)
                         {
                             if (grid.Columns[j].Visible)
-                                stmp += Convert.ToString(grid.Rows[i].Cells[j].Value) + (char)9;
+                                stmp += Convert.ToString(grid.Rows[i].Cells[j].Value) + '\t';
                         }
                         if (stmp.Length > 0) stmp = stmp.Substring(0, stmp.Length - 1);
                         file.WriteLine(stmp);
@@ -459,16 +454,16 @@ namespace VELLAVO.Class
                                     case 2:
                                         if (dr[j].ToString().ToUpper() == "TRUE")
                                         {
-                                            stmp += "1" + (char)9;
+                                            stmp += "1" + '\t';
                                         }
                                         else
                                         {
-                                            stmp += "0" + (char)9;
+                                            stmp += "0" + '\t';
                                         }
                                         break;
 
                                     default:
-                                        stmp += dr[j].ToString() + (char)9;
+                                        stmp += dr[j].ToString() + '\t';
 
                                         break;
                                 }

@@ -26,11 +26,11 @@ namespace VELLAVO.Class
         {
             add
             {
-                onprogress = (EventOnprogress)Delegate.Combine(onprogress, value);
+                onprogress += value;
             }
             remove
             {
-                onprogress = (EventOnprogress)Delegate.Remove(onprogress, value);
+                onprogress -= value;
             }
         }
 
@@ -86,7 +86,6 @@ namespace VELLAVO.Class
 
             if (FImporttxts.Execute(filename, 0))
             {
-                DbClass db2 = new DbClass();
                 DataTable iv_data2 = new DataTable();
                 iv_data2 = db1.ReadRows(iv_data2, "select * from PLU");
 
@@ -286,8 +285,7 @@ namespace VELLAVO.Class
             Importtxts FImporttxts = new Importtxts("Country");
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "CountryName", FieldStyleOption.fsoString);
-            bool a = FImporttxts.Execute(filename, 0);
-            return a;
+            return FImporttxts.Execute(filename, 0);
         }
         
         public string CountryPackage()
@@ -328,8 +326,7 @@ namespace VELLAVO.Class
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "countryTblIdx", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "Information", FieldStyleOption.fsoString);
-            bool a = FImporttxts.Execute(filename, 0);
-            return a;
+            return FImporttxts.Execute(filename, 0);
         }
         
         public string CuttinghallPackage()
@@ -366,8 +363,7 @@ namespace VELLAVO.Class
             FImporttxts.AddField(8, "discountAmt", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(9, "flag", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(10, "id", FieldStyleOption.fsoNULL);
-            bool a = FImporttxts.Execute(filename, 0);
-            return a;
+            return FImporttxts.Execute(filename, 0);
         }
 
         public string DiscountPackage()
@@ -434,8 +430,7 @@ namespace VELLAVO.Class
             Importtxts FImporttxts = new Importtxts("Origin");
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "OriginName", FieldStyleOption.fsoString);
-            bool a = FImporttxts.Execute(filename, 0);
-            return a;
+            return FImporttxts.Execute(filename, 0);
         }
         public string OriginPackage()
         {
@@ -451,8 +446,7 @@ namespace VELLAVO.Class
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "countryTblIdx", FieldStyleOption.fsoNULL);
             FImporttxts.AddField(1, "House", FieldStyleOption.fsoString);
-            bool a = FImporttxts.Execute(filename, 0);
-            return a;
+            return FImporttxts.Execute(filename, 0);
         }
         
         public string SlaughterhousePackage()
@@ -527,10 +521,9 @@ namespace VELLAVO.Class
                 //db安装座标写入文件
                 foreach (ButtonLayout button in panelLayout1.Buttons)
                 {
-                    ButtonLayout button2 = button;
                     try
                     {
-                        string msg = button2.RowIndex.ToString() + '\t' + button2.UpCode.ToString() + '\t' + button2.UpTypeIndex.ToString();
+                        string msg = button.RowIndex.ToString() + '\t' + button.UpCode.ToString() + '\t' + button.UpTypeIndex.ToString();
                         aWriter.WriteLine(msg);
                     }
                     catch
@@ -538,12 +531,11 @@ namespace VELLAVO.Class
 
                     }
                 }
-                foreach (ButtonLayout button3 in panelLayout1.Buttons)
+                foreach (ButtonLayout button in panelLayout1.Buttons)
                 {
-                    ButtonLayout button4 = button3;
                     try
                     {
-                        string msg = button4.RowIndex.ToString() + '\t' + button4.DownCode.ToString() + '\t' + button4.DownTypeIndex.ToString();
+                        string msg = button.RowIndex.ToString() + '\t' + button.DownCode.ToString() + '\t' + button.DownTypeIndex.ToString();
                         aWriter.WriteLine(msg);
                     }
                     catch
@@ -603,8 +595,7 @@ namespace VELLAVO.Class
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "msg", FieldStyleOption.fsoString);
 
-            bool a = FImporttxts.Execute(filename, 0);
-            return a;
+            return FImporttxts.Execute(filename, 0);
         }
 
         public bool ImportHeadFormText(string filename)
@@ -613,8 +604,7 @@ namespace VELLAVO.Class
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "headmsg", FieldStyleOption.fsoString);
 
-            bool a = FImporttxts.UpdateExecute(filename, 0, false);
-            return a;
+            return FImporttxts.UpdateExecute(filename, 0, false);
         }
 
         public bool ImportFootFormText(string filename)
@@ -622,8 +612,7 @@ namespace VELLAVO.Class
             Importtxts FImporttxts = new Importtxts("headfoot");
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "footmsg", FieldStyleOption.fsoString);
-            bool a = FImporttxts.UpdateExecute(filename, 0, false);
-            return a;
+            return FImporttxts.UpdateExecute(filename, 0, false);
         }
 
         public bool ImportTxtFormText(string filename)
@@ -631,8 +620,7 @@ namespace VELLAVO.Class
             Importtxts FImporttxts = new Importtxts("U_UploadTextmessage");
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "headmsg", FieldStyleOption.fsoString);
-            bool a = FImporttxts.UpdateTextExecute(filename, 0, false);
-            return a;
+            return FImporttxts.UpdateTextExecute(filename, 0, false);
         }
 
         public bool ImportSystemFlag(string filename)
@@ -640,8 +628,7 @@ namespace VELLAVO.Class
             Importtxts FImporttxts = new Importtxts("U_UploadSystem");
             FImporttxts.OnProgress += this.onprogress;
             FImporttxts.AddField(0, "itemvalue", FieldStyleOption.fsoString);
-            bool a = FImporttxts.UpdateSystemFlagExecute(filename, 0);
-            return a;
+            return FImporttxts.UpdateSystemFlagExecute(filename, 0);
         }
 
         public string AdvertisingPackage()
@@ -806,9 +793,8 @@ namespace VELLAVO.Class
 
         public bool SaveHotKeyToDb(string s)
         {
-            string allstr = s;
             string sqlstr;
-            string[] str = allstr.Split(';');
+            string[] str = s.Split(';');
             sqlstr = "Insert into Hotkey Values ('0',";
             int n = 0;
             for (; n < str.Length - 2; n++)
@@ -1010,8 +996,7 @@ namespace VELLAVO.Class
                 case QuanotraLs2Dll.tcmdname.downHotkey:
                     if (e != null)
                     {
-                        DataTable tb = (DataTable)e;
-                        return HotKeyPackage(tb);
+                        return HotKeyPackage((DataTable)e);
                     }
                     break;
                 case QuanotraLs2Dll.tcmdname.downIngredients:

@@ -40,7 +40,7 @@ namespace VELLAVO.Class
 
         public string SearchenTextBoxValue
         {
-            get { return this.searchentryedt1.Text.ToString(); }
+            get { return this.searchentryedt1.Text; }
         }
 
         public bool VisibleSaveAs

@@ -261,28 +261,28 @@ namespace VELLAVO.Class
                     if (bytId.Length < 4)
                     {
                         byte[] padding = new byte[4 - bytId.Length];
-                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 4 - bytId.Length);;
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 4 - bytId.Length);
                     }
                     byte[] bytIdCaption = Encoding.Default.GetBytes(piccaption);
                     strContent = strContent + Encoding.Default.GetString(bytIdCaption, 0, bytIdCaption.Length);
                     if (bytIdCaption.Length < 32)
                     {
                         byte[] padding = new byte[32 - bytIdCaption.Length];
-                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 32 - bytIdCaption.Length);;
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 32 - bytIdCaption.Length);
                     }
                     byte[] bytWidth = Encoding.Default.GetBytes(strWidth);
                     strContent = strContent + Encoding.Default.GetString(bytWidth, 0, bytWidth.Length);
                     if (bytWidth.Length < 2)
                     {
                         byte[] padding = new byte[2 - bytWidth.Length];
-                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 2 - bytWidth.Length);;
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 2 - bytWidth.Length);
                     }
                     byte[] bytHeight = Encoding.Default.GetBytes(strHeight);
                     strContent = strContent + Encoding.Default.GetString(bytHeight, 0, bytHeight.Length);
                     if (bytHeight.Length < 2)
                     {
                         byte[] padding = new byte[2 - bytHeight.Length];
-                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 2 - bytHeight.Length);;
+                        strContent =  strContent + Encoding.Default.GetString(padding, 0, 2 - bytHeight.Length);
                     }
 
                     byte[] Reserved = new byte[216];
@@ -297,11 +297,11 @@ namespace VELLAVO.Class
                         
                         byte[] bb = new byte[flen];
                         fs.Read(bb, 0, flen);
-                        strContent = strContent + Convert.ToBase64String(bb, 0, flen).ToString().Trim();;
+                        strContent = strContent + Convert.ToBase64String(bb, 0, flen).Trim();
                     }
                     finally
                     {
-                        if (fs != null) ((IDisposable)fs).Dispose();
+                        if (fs != null) fs.Dispose();
                     }
                     //写PIC文件
                     string[] splitPic = piccaption.Split('.');

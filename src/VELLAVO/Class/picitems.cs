@@ -151,7 +151,6 @@ namespace VELLAVO.Class
         private void loadpicture(int id, inifiles e)
         {
             String str1;
-            int c = Convert.ToInt32(e.IniReadValue("info", "count", "0"), 10);
             str1 = e.IniReadValue("info", id.ToString(), "");
             if (!String.IsNullOrEmpty(str1))
             {
@@ -178,16 +177,11 @@ namespace VELLAVO.Class
  
       void NewLoadFonts(Int32 id, String section, String[] Idents, inifiles e)
       {
-         	int c = Idents.Length;
-            String cap = "";
-
-            int countryid = id;
-
-            Fonts fonts = new Fonts(countryid,cap);
-            for (int i = 0; i < c; i++)
+            Fonts fonts = new Fonts(id, "");
+            for (int i = 0; i < Idents.Length; i++)
             {
-                String f = e.IniReadValue(id.ToString(), Idents[i].ToString(), "");
-                fonts.AddFont(i, f, Convert.ToInt32(Idents[i].ToString(),16));
+                String f = e.IniReadValue(id.ToString(), Idents[i], "");
+                fonts.AddFont(i, f, Convert.ToInt32(Idents[i],16));
             }
             this.Add(fonts);
       }
@@ -407,7 +401,7 @@ public class Nutritionitem
             DataRow row = tb.Rows[i];
             Nutritionitem item=  IndexOf(Convert.ToInt32(row["elementid"].ToString()));
             if(item != null){
-               item.ElementId= Convert.ToInt32(row["elementid"].ToString()); ;
+               item.ElementId= Convert.ToInt32(row["elementid"].ToString());
                item.Value  = Convert.ToDouble(row["val"].ToString());
                item.Per  = Convert.ToDouble(row["per"].ToString());
                item.NextTblIdx = Convert.ToInt16(row["nextTblIdx"].ToString());
@@ -554,7 +548,7 @@ public class Nutritionitem
         try
         {
 	        db1.DataLayer1.BeginTransaction();
-	        db1.PostRow("delete from "+ tablename.ToString());
+	        db1.PostRow("delete from "+ tablename);
 	        int i = 0;
 	        while ((sl = textstream.ReadLine()) != null)
 	        {

@@ -100,10 +100,10 @@ namespace VELLAVO.Class
                 {
                     string[] items = caption.Split(',');
                     SystemflagItem item = base[i];
-                    item.Caption = items[0].ToString();
+                    item.Caption = items[0];
                     for (int j = 1; j < items.Length; j++)
                     {
-                        item.Displays[j -1] = items[j].ToString();
+                        item.Displays[j -1] = items[j];
                     }
                 }
             }
