@@ -50,7 +50,7 @@ namespace VELLAVO.Class
             try
             {
                 log3.addLog(System.DateTime.Now.Second.ToString() + item.Command + item.ToString());
-                item.Status = 1;
+                item.Status = (int)devicestatusoption.dtoUseing;
                 packagedata1.OnProgress += OnProgress;
                 if (packagedata1.RestoreDb(item.Command, item.Transactfile))
                 {
